@@ -6,10 +6,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 using System.Xml;
-using CLUI;
-using LibreriaUI;
-using Globales;
-using Funciones;
 using System.Data.Odbc;
 
 namespace MiviTra
@@ -103,7 +99,7 @@ namespace MiviTra
             t_tipo.Items.Add("TRASLADO");
 
             //Cuando es Alta de asiento
-            if (m_funcion == Globales.Globales.m_agregar)
+            if (m_funcion == Globales.m_agregar)
             {
                 this.Text = "Agregar ";
                 if (m_tipotab == m_nomtabegproveedor | m_tipotab == m_nomtabingmes)
@@ -113,7 +109,7 @@ namespace MiviTra
                 }                
             }
             //Cuando es modificar asiento
-            if (m_funcion == Globales.Globales.m_modificar)
+            if (m_funcion == Globales.m_modificar)
             {
                 this.Text = "Modificar ";
                 DataTable tb = (DataTable)function.inicia("SELECT * from asientocfdis WHERE uuid='" + TextoSql(m_uuid) + "'", "asientocfdi");
@@ -174,18 +170,18 @@ namespace MiviTra
 
         private void t_referencia_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == Convert.ToChar(Globales.Globales.ENTER)) b_buscarxml.Focus();
+            if (e.KeyChar == Convert.ToChar(Globales.ENTER)) b_buscarxml.Focus();
         }
 
         private void b_aceptar_Click(object sender, EventArgs e)
         {
-            if (m_funcion == Globales.Globales.m_agregar)
+            if (m_funcion == Globales.m_agregar)
             {
                 if (m_totalarchivos == 1)
                 {
                     if (ExisteCfdi())
                     {
-                        MessageBox.Show("Ya existe un registro con el UUID del xml.", Globales.Globales.mp_titulo,
+                        MessageBox.Show("Ya existe un registro con el UUID del xml.", Globales.mp_titulo,
                            MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     else
@@ -272,22 +268,22 @@ namespace MiviTra
                     {
                         if (total > 0)
                         {
-                            MessageBox.Show("Se guardaron " + total + " de " + m_totalarchivos + " archivos seleccionados.", Globales.Globales.mp_titulo,
+                            MessageBox.Show("Se guardaron " + total + " de " + m_totalarchivos + " archivos seleccionados.", Globales.mp_titulo,
                                        MessageBoxButtons.OK, MessageBoxIcon.Information);
                             DialogResult = DialogResult.OK;
                             Close();
                         }
-                        else MessageBox.Show("No se pudo guardar ningún comprobante.", Globales.Globales.mp_titulo,
+                        else MessageBox.Show("No se pudo guardar ningún comprobante.", Globales.mp_titulo,
                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
             //Cuando se modifica a aceptar
-            else if (m_funcion == Globales.Globales.m_modificar)
+            else if (m_funcion == Globales.m_modificar)
             {
                 if (ExisteCfdi())
                 {
-                    MessageBox.Show("Ya existe un registro con el UUID del xml.", Globales.Globales.mp_titulo,
+                    MessageBox.Show("Ya existe un registro con el UUID del xml.", Globales.mp_titulo,
                        MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 else
@@ -306,7 +302,7 @@ namespace MiviTra
                         if (tg.BeginTransaction())
                         {
                             sql = "UPDATE cfdis SET rfcemisor='" + TextoSql(m_rfcemisorxml) + "',rfcreceptor='"+TextoSql(m_rfcreceptorxml)+"',folio='" + TextoSql(m_folioxml) + "',serie='"
-                                   + TextoSql(m_seriexml) + "',fecha='" + Convert.ToDateTime(m_fechaxml).ToString(Globales.Globales.mp_formatofechahrsaccess) + "',total='" + TextoSql(m_totalxml) + "',uuid='"
+                                   + TextoSql(m_seriexml) + "',fecha='" + Convert.ToDateTime(m_fechaxml).ToString(Globales.mp_formatofechahrsaccess) + "',total='" + TextoSql(m_totalxml) + "',uuid='"
                                    + TextoSql(m_uuidxml) + "',xml='" + TextoSql(m_textoxml) + "',moneda='" + TextoSql(m_monedaxml) + "',tipocambio='" + TextoSql(m_tipocambioxml) + "',pdf=@archivo WHERE id=" + m_id;                           
                             if (!tg.InsertarCFDI(sql, m_pdf)) return;
                             if (m_rfccontribuyente != m_rfcemisorxml)
@@ -350,7 +346,7 @@ namespace MiviTra
             }
             catch (Exception e)
             {                
-                MessageBox.Show("Error: " + e.Message, Globales.Globales.mp_titulo,
+                MessageBox.Show("Error: " + e.Message, Globales.mp_titulo,
                        MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
@@ -367,7 +363,7 @@ namespace MiviTra
             }
             catch (Exception e)
             {
-                MessageBox.Show("Error: " + e.Message, Globales.Globales.mp_titulo,
+                MessageBox.Show("Error: " + e.Message, Globales.mp_titulo,
                        MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return m_archivo;
             }
@@ -388,37 +384,37 @@ namespace MiviTra
             {
                 if (t_direccionarchivoxml.Text != "")
                 {
-                    if (m_funcion == Globales.Globales.m_modificar && t_direccionarchivoxml.Text == m_xmlprecargado)
+                    if (m_funcion == Globales.m_modificar && t_direccionarchivoxml.Text == m_xmlprecargado)
                     {
                         
                     if (t_rfcemisor.Text != m_rfcemisor)
                         {
-                            MessageBox.Show("EL Rfc indicado no coincide con el Rfc del archivo xml almacenado.", Globales.Globales.mp_titulo,
+                            MessageBox.Show("EL Rfc indicado no coincide con el Rfc del archivo xml almacenado.", Globales.mp_titulo,
                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         else if (t_folio.Text != m_folio)
                         {
-                            MessageBox.Show("EL folio indicado no coincide con el folio del archivo xml almacenado.", Globales.Globales.mp_titulo,
+                            MessageBox.Show("EL folio indicado no coincide con el folio del archivo xml almacenado.", Globales.mp_titulo,
                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         else if (t_serie.Text != m_serie)
                         {
-                            MessageBox.Show("La serie indicada no coincide con la serie del archivo xml almacenado.", Globales.Globales.mp_titulo,
+                            MessageBox.Show("La serie indicada no coincide con la serie del archivo xml almacenado.", Globales.mp_titulo,
                                   MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         else if (Convert.ToDateTime(t_fecha.Text).ToString("dd/MM/yyyy HH:mm:ss") != m_fechaxml)
                         {
-                            MessageBox.Show("La fecha indicada no coincide con la fecha del archivo xml almacenado.", Globales.Globales.mp_titulo,
+                            MessageBox.Show("La fecha indicada no coincide con la fecha del archivo xml almacenado.", Globales.mp_titulo,
                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         else if (Convert.ToDecimal(t_total.Text) != Convert.ToDecimal(m_totalxml))
                         {
-                            MessageBox.Show("EL total indicado no coincide con el total del archivo xml almacenado.", Globales.Globales.mp_titulo,
+                            MessageBox.Show("EL total indicado no coincide con el total del archivo xml almacenado.", Globales.mp_titulo,
                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         else if (t_uuid.Text != m_uuid)
                         {
-                            MessageBox.Show("EL UUID indicado no coincide con el UUID del archivo xml almacenado.", Globales.Globales.mp_titulo,
+                            MessageBox.Show("EL UUID indicado no coincide con el UUID del archivo xml almacenado.", Globales.mp_titulo,
                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         else
@@ -433,7 +429,7 @@ namespace MiviTra
                                 {
                                     if (!File.Exists(t_direccionarchivopdf.Text))
                                     {
-                                        MessageBox.Show("No se puede leer el archivo Pdf seleccionado.", Globales.Globales.mp_titulo,
+                                        MessageBox.Show("No se puede leer el archivo Pdf seleccionado.", Globales.mp_titulo,
                                                MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     }
                                     else
@@ -452,39 +448,39 @@ namespace MiviTra
                     {
                         if (!File.Exists(t_direccionarchivoxml.Text))
                         {
-                            MessageBox.Show("No se puede encontrar el archivo Xml especificado.", Globales.Globales.mp_titulo,
+                            MessageBox.Show("No se puede encontrar el archivo Xml especificado.", Globales.mp_titulo,
                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         else
                         {
                             if (m_rfcemisorxml != "" && t_rfcemisor.Text != m_rfcemisorxml)
                             {
-                                MessageBox.Show("EL Rfc indicado no coincide con el Rfc del archivo xml seleccionado", Globales.Globales.mp_titulo,
+                                MessageBox.Show("EL Rfc indicado no coincide con el Rfc del archivo xml seleccionado", Globales.mp_titulo,
                                        MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                             else if (m_folioxml != "" && t_folio.Text != m_folioxml)
                             {
-                                MessageBox.Show("EL folio indicado no coincide con el folio del archivo xml seleccionado", Globales.Globales.mp_titulo,
+                                MessageBox.Show("EL folio indicado no coincide con el folio del archivo xml seleccionado", Globales.mp_titulo,
                                        MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                             else if (m_seriexml != "" && t_serie.Text != m_seriexml)
                             {
-                                MessageBox.Show("La serie indicada no coincide con la serie del archivo xml seleccionado", Globales.Globales.mp_titulo,
+                                MessageBox.Show("La serie indicada no coincide con la serie del archivo xml seleccionado", Globales.mp_titulo,
                                       MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                             else if (m_fechaxml != "" && t_fecha.Text != Convert.ToDateTime(m_fechaxml).ToString("dd/MM/yyyy HH:mm:ss"))
                             {
-                                MessageBox.Show("La fecha indicada no coincide con la fecha del archivo xml seleccionado", Globales.Globales.mp_titulo,
+                                MessageBox.Show("La fecha indicada no coincide con la fecha del archivo xml seleccionado", Globales.mp_titulo,
                                        MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                             else if (Convert.ToDecimal(t_total.Text) != Convert.ToDecimal(m_totalxml))
                             {
-                                MessageBox.Show("EL total indicado no coincide con el total del archivo xml seleccionado.", Globales.Globales.mp_titulo,
+                                MessageBox.Show("EL total indicado no coincide con el total del archivo xml seleccionado.", Globales.mp_titulo,
                                        MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                             else if (m_uuidxml != "" && t_uuid.Text != m_uuidxml)
                             {
-                                MessageBox.Show("EL UUID indicado no coincide con el UUID del archivo xml seleccionado", Globales.Globales.mp_titulo,
+                                MessageBox.Show("EL UUID indicado no coincide con el UUID del archivo xml seleccionado", Globales.mp_titulo,
                                        MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                             else
@@ -499,7 +495,7 @@ namespace MiviTra
                                     {
                                         if (!File.Exists(t_direccionarchivopdf.Text))
                                         {
-                                            MessageBox.Show("No se puede leer el archivo Pdf seleccionado.", Globales.Globales.mp_titulo,
+                                            MessageBox.Show("No se puede leer el archivo Pdf seleccionado.", Globales.mp_titulo,
                                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         }
                                         else
@@ -518,14 +514,14 @@ namespace MiviTra
                 }
                 else
                 {
-                    MessageBox.Show("No ha indicado algun archivo XML.", Globales.Globales.mp_titulo,
+                    MessageBox.Show("No ha indicado algun archivo XML.", Globales.mp_titulo,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 
             }
             catch (Exception e)
             {
-                MessageBox.Show(e.Message, Globales.Globales.mp_titulo,
+                MessageBox.Show(e.Message, Globales.mp_titulo,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return valido;
@@ -534,14 +530,14 @@ namespace MiviTra
         private bool ExisteCfdi()
         {
             bool coincide = false;
-            if (m_funcion == Globales.Globales.m_agregar)
+            if (m_funcion == Globales.m_agregar)
             {
                 DataTable tb;
                 tb = (DataTable)function.inicia("SELECT * FROM cfdis WHERE uuid='" +TextoSql(t_uuid.Text)+ "'" , "cfdis");
                 if (tb.Rows.Count != 0) coincide = true; else coincide = false;
             }
             //Modificar
-            else if (m_funcion == Globales.Globales.m_modificar)
+            else if (m_funcion == Globales.m_modificar)
             {
                 DataTable tb;
                 tb = (DataTable)function.inicia("SELECT * FROM cfdis WHERE id<>" + m_id + " AND uuid='"
@@ -581,7 +577,7 @@ namespace MiviTra
                 formExploradorArchivos fx = new formExploradorArchivos();
                 fx.Text = "Seleccione el archivo Xml";
                 fx.m_extensiones.Add(".xml");
-                if (m_funcion == Globales.Globales.m_agregar)
+                if (m_funcion == Globales.m_agregar)
                     fx.GridDirectorio.MultiSelect = true;
                 else
                     fx.GridDirectorio.MultiSelect = false;
@@ -626,7 +622,7 @@ namespace MiviTra
                         }
                         else
                         {
-                            MessageBox.Show("Ninguno de los archivos seleccionados, es un xml válido.", Globales.Globales.mp_titulo,
+                            MessageBox.Show("Ninguno de los archivos seleccionados, es un xml válido.", Globales.mp_titulo,
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
@@ -745,7 +741,7 @@ namespace MiviTra
                             cf.nombrereceptor = m_nombrereceptorxml;
                             t_folio.Text = cf.folio = m_folioxml;
                             t_serie.Text = cf.serie = m_seriexml;
-                            cf.fecha = Convert.ToDateTime(m_fechaxml).ToString(Globales.Globales.mp_formatofechahrsaccess);
+                            cf.fecha = Convert.ToDateTime(m_fechaxml).ToString(Globales.mp_formatofechahrsaccess);
                             t_fecha.Text = Convert.ToDateTime(m_fechaxml).ToString("dd/MM/yyyy hh:mm:ss");
                             t_total.Text = cf.total = m_totalxml;
                             cf.moneda = m_monedaxml;
@@ -770,20 +766,20 @@ namespace MiviTra
                         }
                         else
                         {
-                            MessageBox.Show("Debe seleccionar un archivo Xml válido.", Globales.Globales.mp_titulo,
+                            MessageBox.Show("Debe seleccionar un archivo Xml válido.", Globales.mp_titulo,
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                     else
                     {
-                        MessageBox.Show("Debe seleccionar un archivo con formato Xml.", Globales.Globales.mp_titulo,
+                        MessageBox.Show("Debe seleccionar un archivo con formato Xml.", Globales.mp_titulo,
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }                
             }
             else
             {
-                MessageBox.Show("No se puede encontrar el archivo XML especificado.", Globales.Globales.mp_titulo,
+                MessageBox.Show("No se puede encontrar el archivo XML especificado.", Globales.mp_titulo,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 LimpiarCampos();
             }
@@ -900,7 +896,7 @@ namespace MiviTra
                             cf.nombrereceptor = m_nombrereceptorxml;
                             cf.folio = m_folioxml;
                             cf.serie = m_seriexml;
-                            cf.fecha = Convert.ToDateTime(m_fechaxml).ToString(Globales.Globales.mp_formatofechahrsaccess);
+                            cf.fecha = Convert.ToDateTime(m_fechaxml).ToString(Globales.mp_formatofechahrsaccess);
                             cf.total = m_totalxml;
                             cf.moneda = m_monedaxml;
                             cf.tipocambio = m_tipocambioxml;
@@ -984,14 +980,14 @@ namespace MiviTra
                     }
                     else
                     {
-                        MessageBox.Show("Debe seleccionar un archivo Pdf.", Globales.Globales.mp_titulo,
+                        MessageBox.Show("Debe seleccionar un archivo Pdf.", Globales.mp_titulo,
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
             else
             {
-                MessageBox.Show("No se puede encontrar el archivo PDF especificado.", Globales.Globales.mp_titulo,
+                MessageBox.Show("No se puede encontrar el archivo PDF especificado.", Globales.mp_titulo,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return correcto;
@@ -1049,7 +1045,7 @@ namespace MiviTra
                 }
                 else
                 {
-                    MessageBox.Show("Ninguno de los archivos seleccionados, es un xml válido.", Globales.Globales.mp_titulo,
+                    MessageBox.Show("Ninguno de los archivos seleccionados, es un xml válido.", Globales.mp_titulo,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
@@ -1060,7 +1056,7 @@ namespace MiviTra
             t_direccionarchivopdf.Text = t_direccionarchivopdf.Text.Trim();
             if (t_direccionarchivopdf.Text != "")
             {
-                if (m_funcion == Globales.Globales.m_agregar | (m_funcion == Globales.Globales.m_modificar && t_direccionarchivoxml.Text != m_xmlprecargado))
+                if (m_funcion == Globales.m_agregar | (m_funcion == Globales.m_modificar && t_direccionarchivoxml.Text != m_xmlprecargado))
                     CargarArchivoPdf(t_direccionarchivopdf.Text);
             }
         }
@@ -1091,7 +1087,7 @@ namespace MiviTra
             if (function.IsDate(t_fecha.Text)) t_fecha.Text = Convert.ToDateTime(t_fecha.Text).ToString("dd/MM/yyyy HH:mm:ss");
             else
             {
-                MessageBox.Show("Formato de fecha incorrecto. Formato válido: dd/mm/aaaa hh:mm:ss.", Globales.Globales.mp_titulo,
+                MessageBox.Show("Formato de fecha incorrecto. Formato válido: dd/mm/aaaa hh:mm:ss.", Globales.mp_titulo,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                 t_fecha.Focus();
             }
@@ -1126,7 +1122,7 @@ namespace MiviTra
             }
             else
             {
-                MessageBox.Show("No se puede colocar más de un archivo en el campo.", Globales.Globales.mp_titulo,
+                MessageBox.Show("No se puede colocar más de un archivo en el campo.", Globales.mp_titulo,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 t_direccionarchivopdf.Focus();
             }
@@ -1137,7 +1133,7 @@ namespace MiviTra
             if (t_total.Text == "") t_total.Text = "0";   
             if (function.isDecimal(t_total.Text))
             {
-                if (Convert.ToDecimal(t_total.Text) < Globales.Globales.m_MinMoneda || Convert.ToDecimal(t_total.Text) > Globales.Globales.m_MaxMoneda)
+                if (Convert.ToDecimal(t_total.Text) < Globales.m_MinMoneda || Convert.ToDecimal(t_total.Text) > Globales.m_MaxMoneda)
                     t_total.Text = "";
                 else
                     t_total.Text = Convert.ToDouble(t_total.Text).ToString("########0.00");

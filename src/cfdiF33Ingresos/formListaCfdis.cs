@@ -1,4 +1,3 @@
-using AdministradorBaseDatos;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1504,7 +1504,7 @@ namespace MiviTra
         public static string conecta()
         {
             //Esta variable sirve para conectarse con la base de datos.
-            return "Provider = Microsoft.ACE.oledb.12.0; Data Source = " + Globales.DirectorioActual + @"\lscyvozo.accdb; Jet OLEDB:Database Password = DB_PASSWORD_PLACEHOLDER_2";
+            return "Provider = Microsoft.ACE.oledb.12.0; Data Source = " + Globales.DirectorioActual + @"\mivitra.accdb; Jet OLEDB:Database Password = DB_PASSWORD_PLACEHOLDER_2";
         }
 
         public static string conectaaux()
