@@ -218,9 +218,6 @@ namespace MiviTra
             }
 
             if (m_tbnombres.Rows.Count > 0)
-                BuscarClavefin();
-
-            if (m_tbnombres.Rows.Count > 0)
             {
                 if (t_clavefin.Text == "")
                 {
@@ -229,7 +226,7 @@ namespace MiviTra
                     t_nombrefin.SelectedIndex = i;
                 }
                 else
-                    BuscarClaveini();
+                    BuscarClavefin();
             }
         }
 

@@ -67,7 +67,7 @@ namespace MiviTra
                     + "Sum(iva) AS sumiva, Sum(total) AS sumtotal, Count(entradas.clave) AS registros, Max(fecha) as ultimo"
                     + " FROM (clientes INNER JOIN entradas ON clientes.clave=entradas.clave)";
                 m_sql = CadenaSqlMeses(m_sql);
-                m_sql += " GROUP BY entradas.clave, nombre,rfc,curp,direccion,localidad,estado";
+                m_sql += " GROUP BY entradas.clave, nombre,rfc,curp,direccion,localidad,estado ORDER BY Sum(total) DESC";
                 CrearReporteOp(m_sql);
             }
             if (ValidarFechas() && m_nombres == Globales.m_proveedores)
@@ -81,7 +81,7 @@ namespace MiviTra
                     + "Sum(iva) AS sumiva, Sum(total) AS sumtotal, Count(salidas.clave) AS registros, Max(fecha) as ultimo"
                     + " FROM (proveedores INNER JOIN salidas ON proveedores.clave=salidas.clave)";
                 m_sql = CadenaSqlMeses(m_sql);
-                m_sql += " GROUP BY salidas.clave, nombre,rfc,curp,direccion,localidad,estado";
+                m_sql += " GROUP BY salidas.clave, nombre,rfc,curp,direccion,localidad,estado ORDER BY Sum(total) DESC";
                 CrearReporteOp(m_sql);
             }
         }

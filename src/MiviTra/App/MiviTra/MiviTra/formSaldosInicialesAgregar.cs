@@ -187,7 +187,7 @@ namespace MiviTra
                 {
                     sql = "UPDATE saldos SET cuenta='" + EscaparComillas(t_cuenta.Text) + "',inicial=" +
                             Convert.ToDouble(t_saldoinicial.Text) + " WHERE anio=" + m_anio + " AND mes=" + 
-                            m_mes + " AND cuenta='" + EscaparComillas(t_cuenta.Text) + "'";
+                            m_mes + " AND cuenta='" + EscaparComillas(m_cuenta) + "'";
                     AdministradorBD.EjecutarSql(sql);
                     DialogResult = DialogResult.OK;
                     this.Close();
