@@ -44,10 +44,10 @@ namespace MiviTra
             else if (m_funcion == Globales.m_modificar)
             {
                 t_cuentaorigen.Text = m_cuentaorigen;
-                cb_bancoorigennal.SelectedValue=m_bancoorigennal;
+                cb_bancoorigennal.SelectedValue=Convert.ToInt32(m_bancoorigennal);
                 t_bancoorigenext.Text = m_bancoorigenext;
                 t_cuentadestino.Text = m_cuentadestino;
-                cb_bancodestinonal.SelectedValue = m_bancodestinonal;
+                cb_bancodestinonal.SelectedValue = Convert.ToInt32(m_bancodestinonal);
                 m_bancodestinoseleccionado = m_bancodestinonal;
                 t_bancodestinoext.Text = m_bancodestinoext;
                 t_fecha.Text = m_fecha;

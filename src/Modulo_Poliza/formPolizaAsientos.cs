@@ -37,7 +37,7 @@ namespace MiviTra
             else
             t_mes.Text = function.letras_mes(Convert.ToInt16(m_mes));
             t_folio.Text = m_folio;
-            t_fecha.Text = m_fecha;
+            t_fecha.Value = Convert.ToDateTime(m_fecha);
             t_conceptopoliza.Text = m_conceptopoliza;
 
             crea_columnas();
@@ -545,6 +545,7 @@ namespace MiviTra
             {
                 MessageBox.Show("La licencia del sofware solo le permite trabajar hasta el dia " + Globales.mp_licenciafecha2.ToShortDateString(), Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 t_fecha.Focus();
+                return;
             }
             string m_sql;
             m_sql = "SELECT cuentas.cuenta,descripcion,concepto,cargo,abono,referencia FROM " + m_tipoasiento +

@@ -28,12 +28,12 @@ namespace MiviTra
             if (Convert.ToInt32(m_mes) < 13)
             {
                 t_mes.Text = function.letras_mes(Convert.ToInt16(m_mes));
-                t_fecha.Text = m_anio + "/" + m_mes + "/" + DateTime.Today.Day.ToString();
+                t_fecha.Value = Convert.ToDateTime(m_anio + "/" + m_mes + "/" + DateTime.Today.Day.ToString());
             }
             else if (Convert.ToInt32(m_mes) == 13)
             {
                 t_mes.Text = Globales.m_mestrece;
-                t_fecha.Text = DateTime.Today.Year + "/" + DateTime.Today.Month + "/" + DateTime.Today.Day.ToString(); 
+                t_fecha.Value = Convert.ToDateTime(DateTime.Today.Year + "/" + DateTime.Today.Month + "/" + DateTime.Today.Day.ToString()); 
             }
         }
 

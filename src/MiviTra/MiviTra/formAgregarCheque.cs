@@ -74,7 +74,7 @@ namespace MiviTra
 			else if(m_funcion==Globales.m_modificar){
 				t_numero.Text=m_numero;
 				t_cuentaorigen.Text=m_cuentaorigen;
-				cb_bancoemisornal.SelectedValue=m_bancoemisornal;
+				cb_bancoemisornal.SelectedValue=Convert.ToInt32(m_bancoemisornal);
 				t_bancoemisorext.Text=m_bancoemisorext;
 				t_fecha.Text=m_fecha;
 				t_beneficiario.Text=m_beneficiario;

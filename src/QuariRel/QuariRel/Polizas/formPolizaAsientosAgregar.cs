@@ -1332,7 +1332,7 @@ namespace MiviTra {
 							m_cfdi.uuid = m_uuidxml;
 							if (m_tipoxml == "ingreso") m_cfdi.tipo = "I";
 							if (m_tipoxml == "egreso") m_cfdi.tipo = "E";
-							if (m_tipoxml == "traspaso") m_cfdi.tipo = "T";
+							if (m_tipoxml == "traslado") m_cfdi.tipo = "T";
 							m_cfdi.xml = m_textoxml = LeerArchivo(m_ruta);
 
 							DataRow m_fila = m_tbasientocfdis.NewRow();
@@ -1442,7 +1442,7 @@ namespace MiviTra {
 							m_cfdi.uuid = m_uuidxml;
 							if (m_tipoxml == "ingreso") m_cfdi.tipo = "I";
 							if (m_tipoxml == "egreso") m_cfdi.tipo = "E";
-							if (m_tipoxml == "traspaso") m_cfdi.tipo = "T";
+							if (m_tipoxml == "traslado") m_cfdi.tipo = "T";
 							m_cfdi.xml = LeerArchivo(m_ruta);
 							DataRow m_fila = m_tbasientocfdis.NewRow();
 							DataRow[] m_busqueda = m_tbasientocfdis.Select("uuid='" + m_cfdi.uuid + "'");
@@ -1883,7 +1883,7 @@ namespace MiviTra {
 			b_modifcarce_Click(sender, e);
 		}
 		private void GridOtrosMetodosPago_DoubleClick(object sender, EventArgs e) {
-
+			b_modificarotrosmetodos_Click(sender, e);
 		}
 
 		private void b_agregar_Click(object sender, EventArgs e) {
