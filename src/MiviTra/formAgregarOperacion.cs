@@ -58,7 +58,7 @@ namespace MiviTra
             if (m_funcion == Globales.m_agregar)
             {
                 t_id.Text=Convert.ToString(SigClaveOperacion());
-                tp_fechaoperacion.Text = m_fechaactual;
+                tp_fechaoperacion.Value = Convert.ToDateTime(m_fechaactual);
             }
 
             if (m_funcion == Globales.m_modificar)
@@ -67,7 +67,7 @@ namespace MiviTra
                 t_clave.Text = m_clave;
                 t_tipo.Text = m_tipo;
                 t_factura.Text = m_factura;
-                tp_fechaoperacion.Text = m_fecha;
+                tp_fechaoperacion.Value = Convert.ToDateTime(m_fecha);
                 t_importe.Text = m_importe;
                 t_iva.Text = m_iva;
                 t_total.Text = m_total;
