@@ -584,6 +584,7 @@ namespace MiviTra
                 if (fx.ShowDialog() == DialogResult.OK)
                 {
                     m_totalarchivos = fx.m_nombrearchivos.Count;
+                    m_cfdis.Clear();
                     if (m_totalarchivos == 1)
                     {
                         b_buscarpdf.Enabled = true;
@@ -1005,6 +1006,7 @@ namespace MiviTra
         {
             string[] archivos = (string[])e.Data.GetData(DataFormats.FileDrop, false);
             m_totalarchivos = archivos.Length;
+            m_cfdis.Clear();
             if (m_totalarchivos == 1)
             {
                 MessageBox.Show("1 solo archivo");

@@ -258,13 +258,13 @@ namespace MiviTra
                             {
                                 if (archivo.Extension == m_extension)
                                 {
-                                    GridDirectorio.Rows.Add(m_icono, archivo.Name, "A");
+                                    GridDirectorio.Rows.Add(m_icono.ToBitmap(), archivo.Name, "A");
                                 }
                             }
                         }
                         else
                         {
-                            GridDirectorio.Rows.Add(m_icono, archivo.Name,"A");
+                            GridDirectorio.Rows.Add(m_icono.ToBitmap(), archivo.Name,"A");
                         }
                     }
                 }
