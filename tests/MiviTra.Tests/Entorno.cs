@@ -82,6 +82,25 @@ namespace MiviTra.Tests
             return resultado;
         }
 
+        // Corre la acción; cada forma que se muestra (no los mensajes) pasa una vez por manejar
+        public static void ConFormas(Action accion, Action<Form> manejar)
+        {
+            var atendidas = new List<Form>();
+            var reloj = new Timer { Interval = 100 };
+            reloj.Tick += (s, e) =>
+            {
+                foreach (Form forma in new List<Form>(EnumerarFormas()))
+                {
+                    if (!forma.Visible || atendidas.Contains(forma) || forma.GetType().Name == "MessageBoxForm") continue;
+                    atendidas.Add(forma);
+                    manejar(forma);
+                }
+            };
+            reloj.Start();
+            try { ConMensajes(accion); }
+            finally { reloj.Stop(); reloj.Dispose(); }
+        }
+
         static IEnumerable<Form> EnumerarFormas()
         {
             foreach (Form forma in Application.OpenForms) yield return forma;

@@ -51,6 +51,31 @@ namespace MiviTra
             this.licenciaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.registrarMiviTraToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.salirToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.clientesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.proveedoresToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.entradasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.salidasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.entradasToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.salidasToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.clientesToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.proveedoresToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.tipoDeEntradasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.tipoDeSalidasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.entradasToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.porClienteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.porTipoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.porPeríodoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.salidasToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.porProveedorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.porTipoToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.porPeríodoToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.resultadosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.mejoresToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.clientesToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.proveedoresToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.gráficosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importeAnualToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.comparativaDeAñosToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.fb_ExploradorCarpetas = new System.Windows.Forms.FolderBrowserDialog();
             this.l_propietario = new System.Windows.Forms.Label();
             this.BarraEstado = new System.Windows.Forms.StatusStrip();
@@ -134,7 +159,9 @@ namespace MiviTra
             this.pólizasIngresoToolStripMenuItem,
             this.pólizasEgresoToolStripMenuItem,
             this.pólizasDiarioToolStripMenuItem,
-            this.saldosInicialesToolStripMenuItem});
+            this.saldosInicialesToolStripMenuItem,
+            this.entradasToolStripMenuItem1,
+            this.salidasToolStripMenuItem1});
             this.operacionesToolStripMenuItem.Name = "operacionesToolStripMenuItem";
             this.operacionesToolStripMenuItem.Size = new System.Drawing.Size(94, 21);
             this.operacionesToolStripMenuItem.Text = "Operaciones";
@@ -171,7 +198,11 @@ namespace MiviTra
             // 
             this.catálogosToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.cuentasToolStripMenuItem,
-            this.listaDeCFDIsToolStripMenuItem});
+            this.listaDeCFDIsToolStripMenuItem,
+            this.clientesToolStripMenuItem,
+            this.proveedoresToolStripMenuItem,
+            this.entradasToolStripMenuItem,
+            this.salidasToolStripMenuItem});
             this.catálogosToolStripMenuItem.Name = "catálogosToolStripMenuItem";
             this.catálogosToolStripMenuItem.Size = new System.Drawing.Size(79, 21);
             this.catálogosToolStripMenuItem.Text = "Catálogos";
@@ -196,7 +227,12 @@ namespace MiviTra
             this.catálogosToolStripMenuItem1,
             this.balanzaToolStripMenuItem,
             this.estadoDeResultadosToolStripMenuItem,
-            this.balanceToolStripMenuItem});
+            this.balanceToolStripMenuItem,
+            this.entradasToolStripMenuItem2,
+            this.salidasToolStripMenuItem2,
+            this.resultadosToolStripMenuItem,
+            this.mejoresToolStripMenuItem,
+            this.gráficosToolStripMenuItem});
             this.reportesToolStripMenuItem.Name = "reportesToolStripMenuItem";
             this.reportesToolStripMenuItem.Size = new System.Drawing.Size(73, 21);
             this.reportesToolStripMenuItem.Text = "Reportes";
@@ -204,7 +240,11 @@ namespace MiviTra
             // catálogosToolStripMenuItem1
             // 
             this.catálogosToolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.cuentasToolStripMenuItem1});
+            this.cuentasToolStripMenuItem1,
+            this.clientesToolStripMenuItem1,
+            this.proveedoresToolStripMenuItem1,
+            this.tipoDeEntradasToolStripMenuItem,
+            this.tipoDeSalidasToolStripMenuItem});
             this.catálogosToolStripMenuItem1.Name = "catálogosToolStripMenuItem1";
             this.catálogosToolStripMenuItem1.Size = new System.Drawing.Size(203, 22);
             this.catálogosToolStripMenuItem1.Text = "Catálogos";
@@ -236,6 +276,191 @@ namespace MiviTra
             this.balanceToolStripMenuItem.Size = new System.Drawing.Size(203, 22);
             this.balanceToolStripMenuItem.Text = "Balance";
             this.balanceToolStripMenuItem.Click += new System.EventHandler(this.balanceToolStripMenuItem_Click);
+            // 
+            // clientesToolStripMenuItem
+            // 
+            this.clientesToolStripMenuItem.Name = "clientesToolStripMenuItem";
+            this.clientesToolStripMenuItem.Size = new System.Drawing.Size(203, 22);
+            this.clientesToolStripMenuItem.Text = "Clientes";
+            this.clientesToolStripMenuItem.Click += new System.EventHandler(this.clientesToolStripMenuItem_Click);
+            // 
+            // proveedoresToolStripMenuItem
+            // 
+            this.proveedoresToolStripMenuItem.Name = "proveedoresToolStripMenuItem";
+            this.proveedoresToolStripMenuItem.Size = new System.Drawing.Size(203, 22);
+            this.proveedoresToolStripMenuItem.Text = "Proveedores";
+            this.proveedoresToolStripMenuItem.Click += new System.EventHandler(this.proveedoresToolStripMenuItem_Click);
+            // 
+            // entradasToolStripMenuItem
+            // 
+            this.entradasToolStripMenuItem.Name = "entradasToolStripMenuItem";
+            this.entradasToolStripMenuItem.Size = new System.Drawing.Size(203, 22);
+            this.entradasToolStripMenuItem.Text = "Tipos de entradas";
+            this.entradasToolStripMenuItem.Click += new System.EventHandler(this.entradasToolStripMenuItem_Click);
+            // 
+            // salidasToolStripMenuItem
+            // 
+            this.salidasToolStripMenuItem.Name = "salidasToolStripMenuItem";
+            this.salidasToolStripMenuItem.Size = new System.Drawing.Size(203, 22);
+            this.salidasToolStripMenuItem.Text = "Tipos de salidas";
+            this.salidasToolStripMenuItem.Click += new System.EventHandler(this.salidasToolStripMenuItem_Click);
+            // 
+            // entradasToolStripMenuItem1
+            // 
+            this.entradasToolStripMenuItem1.Name = "entradasToolStripMenuItem1";
+            this.entradasToolStripMenuItem1.Size = new System.Drawing.Size(203, 22);
+            this.entradasToolStripMenuItem1.Text = "Entradas";
+            this.entradasToolStripMenuItem1.Click += new System.EventHandler(this.entradasToolStripMenuItem_Click_1);
+            // 
+            // salidasToolStripMenuItem1
+            // 
+            this.salidasToolStripMenuItem1.Name = "salidasToolStripMenuItem1";
+            this.salidasToolStripMenuItem1.Size = new System.Drawing.Size(203, 22);
+            this.salidasToolStripMenuItem1.Text = "Salidas";
+            this.salidasToolStripMenuItem1.Click += new System.EventHandler(this.salidasToolStripMenuItem_Click_1);
+            // 
+            // clientesToolStripMenuItem1
+            // 
+            this.clientesToolStripMenuItem1.Name = "clientesToolStripMenuItem1";
+            this.clientesToolStripMenuItem1.Size = new System.Drawing.Size(203, 22);
+            this.clientesToolStripMenuItem1.Text = "Clientes";
+            this.clientesToolStripMenuItem1.Click += new System.EventHandler(this.clientesToolStripMenuItem1_Click);
+            // 
+            // proveedoresToolStripMenuItem1
+            // 
+            this.proveedoresToolStripMenuItem1.Name = "proveedoresToolStripMenuItem1";
+            this.proveedoresToolStripMenuItem1.Size = new System.Drawing.Size(203, 22);
+            this.proveedoresToolStripMenuItem1.Text = "Proveedores";
+            this.proveedoresToolStripMenuItem1.Click += new System.EventHandler(this.proveedoresToolStripMenuItem1_Click);
+            // 
+            // tipoDeEntradasToolStripMenuItem
+            // 
+            this.tipoDeEntradasToolStripMenuItem.Name = "tipoDeEntradasToolStripMenuItem";
+            this.tipoDeEntradasToolStripMenuItem.Size = new System.Drawing.Size(203, 22);
+            this.tipoDeEntradasToolStripMenuItem.Text = "Tipos de entradas";
+            this.tipoDeEntradasToolStripMenuItem.Click += new System.EventHandler(this.tipoDeEntradasToolStripMenuItem_Click_1);
+            // 
+            // tipoDeSalidasToolStripMenuItem
+            // 
+            this.tipoDeSalidasToolStripMenuItem.Name = "tipoDeSalidasToolStripMenuItem";
+            this.tipoDeSalidasToolStripMenuItem.Size = new System.Drawing.Size(203, 22);
+            this.tipoDeSalidasToolStripMenuItem.Text = "Tipos de salidas";
+            this.tipoDeSalidasToolStripMenuItem.Click += new System.EventHandler(this.tipoDeSalidasToolStripMenuItem_Click);
+            // 
+            // entradasToolStripMenuItem2
+            // 
+            this.entradasToolStripMenuItem2.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.porClienteToolStripMenuItem,
+            this.porTipoToolStripMenuItem,
+            this.porPeríodoToolStripMenuItem});
+            this.entradasToolStripMenuItem2.Name = "entradasToolStripMenuItem2";
+            this.entradasToolStripMenuItem2.Size = new System.Drawing.Size(203, 22);
+            this.entradasToolStripMenuItem2.Text = "Entradas";
+            // 
+            // porClienteToolStripMenuItem
+            // 
+            this.porClienteToolStripMenuItem.Name = "porClienteToolStripMenuItem";
+            this.porClienteToolStripMenuItem.Size = new System.Drawing.Size(203, 22);
+            this.porClienteToolStripMenuItem.Text = "Por cliente";
+            this.porClienteToolStripMenuItem.Click += new System.EventHandler(this.porClienteToolStripMenuItem_Click);
+            // 
+            // porTipoToolStripMenuItem
+            // 
+            this.porTipoToolStripMenuItem.Name = "porTipoToolStripMenuItem";
+            this.porTipoToolStripMenuItem.Size = new System.Drawing.Size(203, 22);
+            this.porTipoToolStripMenuItem.Text = "Por tipo";
+            this.porTipoToolStripMenuItem.Click += new System.EventHandler(this.porTipoToolStripMenuItem_Click);
+            // 
+            // porPeríodoToolStripMenuItem
+            // 
+            this.porPeríodoToolStripMenuItem.Name = "porPeríodoToolStripMenuItem";
+            this.porPeríodoToolStripMenuItem.Size = new System.Drawing.Size(203, 22);
+            this.porPeríodoToolStripMenuItem.Text = "Por período";
+            this.porPeríodoToolStripMenuItem.Click += new System.EventHandler(this.porPeríodoToolStripMenuItem_Click);
+            // 
+            // salidasToolStripMenuItem2
+            // 
+            this.salidasToolStripMenuItem2.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.porProveedorToolStripMenuItem,
+            this.porTipoToolStripMenuItem1,
+            this.porPeríodoToolStripMenuItem1});
+            this.salidasToolStripMenuItem2.Name = "salidasToolStripMenuItem2";
+            this.salidasToolStripMenuItem2.Size = new System.Drawing.Size(203, 22);
+            this.salidasToolStripMenuItem2.Text = "Salidas";
+            // 
+            // porProveedorToolStripMenuItem
+            // 
+            this.porProveedorToolStripMenuItem.Name = "porProveedorToolStripMenuItem";
+            this.porProveedorToolStripMenuItem.Size = new System.Drawing.Size(203, 22);
+            this.porProveedorToolStripMenuItem.Text = "Por proveedor";
+            this.porProveedorToolStripMenuItem.Click += new System.EventHandler(this.porProveedorToolStripMenuItem_Click);
+            // 
+            // porTipoToolStripMenuItem1
+            // 
+            this.porTipoToolStripMenuItem1.Name = "porTipoToolStripMenuItem1";
+            this.porTipoToolStripMenuItem1.Size = new System.Drawing.Size(203, 22);
+            this.porTipoToolStripMenuItem1.Text = "Por tipo";
+            this.porTipoToolStripMenuItem1.Click += new System.EventHandler(this.porTipoToolStripMenuItem1_Click);
+            // 
+            // porPeríodoToolStripMenuItem1
+            // 
+            this.porPeríodoToolStripMenuItem1.Name = "porPeríodoToolStripMenuItem1";
+            this.porPeríodoToolStripMenuItem1.Size = new System.Drawing.Size(203, 22);
+            this.porPeríodoToolStripMenuItem1.Text = "Por período";
+            this.porPeríodoToolStripMenuItem1.Click += new System.EventHandler(this.porPeríodoToolStripMenuItem1_Click);
+            // 
+            // resultadosToolStripMenuItem
+            // 
+            this.resultadosToolStripMenuItem.Name = "resultadosToolStripMenuItem";
+            this.resultadosToolStripMenuItem.Size = new System.Drawing.Size(203, 22);
+            this.resultadosToolStripMenuItem.Text = "Resultados";
+            this.resultadosToolStripMenuItem.Click += new System.EventHandler(this.resultadosToolStripMenuItem_Click);
+            // 
+            // mejoresToolStripMenuItem
+            // 
+            this.mejoresToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.clientesToolStripMenuItem2,
+            this.proveedoresToolStripMenuItem2});
+            this.mejoresToolStripMenuItem.Name = "mejoresToolStripMenuItem";
+            this.mejoresToolStripMenuItem.Size = new System.Drawing.Size(203, 22);
+            this.mejoresToolStripMenuItem.Text = "Mejores";
+            // 
+            // clientesToolStripMenuItem2
+            // 
+            this.clientesToolStripMenuItem2.Name = "clientesToolStripMenuItem2";
+            this.clientesToolStripMenuItem2.Size = new System.Drawing.Size(203, 22);
+            this.clientesToolStripMenuItem2.Text = "Clientes";
+            this.clientesToolStripMenuItem2.Click += new System.EventHandler(this.clientesToolStripMenuItem_Click_1);
+            // 
+            // proveedoresToolStripMenuItem2
+            // 
+            this.proveedoresToolStripMenuItem2.Name = "proveedoresToolStripMenuItem2";
+            this.proveedoresToolStripMenuItem2.Size = new System.Drawing.Size(203, 22);
+            this.proveedoresToolStripMenuItem2.Text = "Proveedores";
+            this.proveedoresToolStripMenuItem2.Click += new System.EventHandler(this.proveedoresToolStripMenuItem2_Click);
+            // 
+            // gráficosToolStripMenuItem
+            // 
+            this.gráficosToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.importeAnualToolStripMenuItem1,
+            this.comparativaDeAñosToolStripMenuItem1});
+            this.gráficosToolStripMenuItem.Name = "gráficosToolStripMenuItem";
+            this.gráficosToolStripMenuItem.Size = new System.Drawing.Size(203, 22);
+            this.gráficosToolStripMenuItem.Text = "Gráficos";
+            // 
+            // importeAnualToolStripMenuItem1
+            // 
+            this.importeAnualToolStripMenuItem1.Name = "importeAnualToolStripMenuItem1";
+            this.importeAnualToolStripMenuItem1.Size = new System.Drawing.Size(203, 22);
+            this.importeAnualToolStripMenuItem1.Text = "Importe anual";
+            this.importeAnualToolStripMenuItem1.Click += new System.EventHandler(this.importeAnualToolStripMenuItem1_Click);
+            // 
+            // comparativaDeAñosToolStripMenuItem1
+            // 
+            this.comparativaDeAñosToolStripMenuItem1.Name = "comparativaDeAñosToolStripMenuItem1";
+            this.comparativaDeAñosToolStripMenuItem1.Size = new System.Drawing.Size(203, 22);
+            this.comparativaDeAñosToolStripMenuItem1.Text = "Comparativa de años";
+            this.comparativaDeAñosToolStripMenuItem1.Click += new System.EventHandler(this.comparativaDeAñosToolStripMenuItem1_Click);
             // 
             // herramientasToolStripMenuItem
             // 
@@ -624,5 +849,30 @@ namespace MiviTra
         private System.Windows.Forms.Label l_correo;
         private System.Windows.Forms.PictureBox pb_logols;
         private System.Windows.Forms.ToolStripMenuItem registrarMiviTraToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem clientesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem proveedoresToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem entradasToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem salidasToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem entradasToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem salidasToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem clientesToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem proveedoresToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem tipoDeEntradasToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tipoDeSalidasToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem entradasToolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem porClienteToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem porTipoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem porPeríodoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem salidasToolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem porProveedorToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem porTipoToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem porPeríodoToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem resultadosToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem mejoresToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem clientesToolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem proveedoresToolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem gráficosToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem importeAnualToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem comparativaDeAñosToolStripMenuItem1;
     }
 }
