@@ -41,12 +41,6 @@ namespace MiviTra
                 t_cuentanueva.Focus();
                 return;
             }
-            if (m_nueva.Length != m_actual.Length)
-            {
-                MessageBox.Show("Error: la cuenta nueva debe tener la misma longitud que la cuenta actual", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                t_cuentanueva.Focus();
-                return;
-            }
             if (MessageBox.Show("¿Está seguro que desea cambiar la cuenta '" + m_actual + "' por '" + m_nueva + "' en el catálogo, los asientos y los saldos?",
                 Globales.mp_titulo, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
 
