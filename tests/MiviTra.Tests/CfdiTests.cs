@@ -165,7 +165,7 @@ namespace MiviTra.Tests
             AbrirLista();
             Entorno.Control<DateTimePicker>(lista, "tp_fecha").Value = new DateTime(2017, 3, 5);
 
-            Entorno.ConMensajes(() => ConDialogos(() => Entorno.Invocar(lista, "b_gurdarcfdi_Click")));
+            ConDialogos(() => Entorno.Invocar(lista, "b_gurdarcfdi_Click"));
 
             Assert.Contains("Archivo guardado.", Entorno.Mensajes);
             Assert.Contains("UUID=\"AAAA-0001\"", File.ReadAllText(Path.Combine(carpetaDestino, "AAA010101AAA_1A.xml")));
@@ -202,50 +202,27 @@ namespace MiviTra.Tests
         // Pulsa el botón de la lista que abre formListaCfdiAgregar y lo maneja con los pasos dados
         void Capturar(string boton, Action<formListaCfdiAgregar> pasos)
         {
-            Exception fallo = null;
-            Entorno.ConMensajes(() => ConDialogos(() => Responder(f => f is formListaCfdiAgregar, f =>
-            {
-                try { pasos((formListaCfdiAgregar)f); }
-                catch (Exception e) { fallo = e; }
-                if (f.Visible) f.DialogResult = DialogResult.Cancel;
-            }, () => Entorno.Invocar(lista, boton))));
-            if (fallo != null) throw fallo;
+            ConDialogos(() => Entorno.ConForma(() => Entorno.Invocar(lista, boton), pasos));
         }
 
         // Contesta el explorador de archivos con los archivos elegidos y la carpeta de destino con carpetaDestino
         void ConDialogos(Action accion)
         {
-            Responder(f => f is formExploradorArchivos || f.GetType().Name == "DialogForm", f =>
+            Entorno.ConFormas(accion, f =>
             {
                 if (f is formExploradorArchivos fx)
                 {
                     fx.m_nombrearchivos.AddRange(elegidos.Dequeue());
                     fx.m_rutaarchivoseleccionado = fx.m_nombrearchivos[0];
                 }
-                else
+                else if (f.GetType().Name == "DialogForm")
                 {
                     var dialogo = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
                     ((FolderBrowserDialog)dialogo).SelectedPath = carpetaDestino;
                 }
+                else return;
                 f.DialogResult = DialogResult.OK;
-            }, accion);
-        }
-
-        static void Responder(Func<Form, bool> es, Action<Form> respuesta, Action accion)
-        {
-            var reloj = new Timer { Interval = 50 };
-            reloj.Tick += (s, e) =>
-            {
-                foreach (Form forma in new List<Form>(Formas()))
-                {
-                    if (!forma.Visible || !es(forma) || forma.Tag as string == "atendida") continue;
-                    forma.Tag = "atendida";
-                    respuesta(forma);
-                }
-            };
-            reloj.Start();
-            try { accion(); }
-            finally { reloj.Stop(); reloj.Dispose(); }
+            });
         }
 
         static IEnumerable<Form> Formas()

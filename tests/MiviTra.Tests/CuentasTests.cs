@@ -12,28 +12,6 @@ namespace MiviTra.Tests
     {
         static readonly List<Exception> Fallas = new List<Exception>();
 
-        // Corre la acción sobre la primera forma de tipo T que muestre el programa (el diálogo que abre un botón)
-        static void AlMostrarse<T>(Action<T> accion) where T : Form
-        {
-            var reloj = new Timer { Interval = 50 };
-            reloj.Tick += (s, e) =>
-            {
-                foreach (Form forma in Application.OpenForms)
-                {
-                    if (!(forma is T) || !forma.Visible) continue;
-                    reloj.Stop();
-                    reloj.Dispose();
-                    forma.BeginInvoke(new Action(() =>
-                    {
-                        try { accion((T)forma); }
-                        catch (Exception ex) { Fallas.Add(ex); forma.Close(); }
-                    }));
-                    return;
-                }
-            };
-            reloj.Start();
-        }
-
         static void Seleccionar(DataGridView grid, string columna, string valor)
         {
             foreach (DataGridViewRow fila in grid.Rows)
@@ -43,20 +21,22 @@ namespace MiviTra.Tests
         // Agregar o Modificar del catálogo: llena el diálogo y toma el código agrupador de formCodigosAgrupadores
         static void Capturar(formCatalogoCuentas catalogo, string boton, string cuenta, string descripcion, string naturaleza, string codigo)
         {
-            AlMostrarse<formCatalogoCuentasAgregar>(dialogo =>
+            try
             {
-                if (cuenta != null) Entorno.Control<TextBox>(dialogo, "t_cuenta").Text = cuenta;
-                Entorno.Control<TextBox>(dialogo, "t_descripcion").Text = descripcion;
-                Entorno.Control<ComboBox>(dialogo, "t_naturaleza").Text = naturaleza;
-                AlMostrarse<formCodigosAgrupadores>(codigos =>
+                Entorno.ConForma<formCatalogoCuentasAgregar>(() => Entorno.Invocar(catalogo, boton), dialogo =>
                 {
-                    Seleccionar(Entorno.Control<DataGridView>(codigos, "GridCodigosAgrupadores"), "codigoagrupador", codigo);
-                    Entorno.Invocar(codigos, "b_seleccionar_Click");
+                    if (cuenta != null) Entorno.Control<TextBox>(dialogo, "t_cuenta").Text = cuenta;
+                    Entorno.Control<TextBox>(dialogo, "t_descripcion").Text = descripcion;
+                    Entorno.Control<ComboBox>(dialogo, "t_naturaleza").Text = naturaleza;
+                    Entorno.ConForma<formCodigosAgrupadores>(() => Entorno.Invocar(dialogo, "b_buscar_Click"), codigos =>
+                    {
+                        Seleccionar(Entorno.Control<DataGridView>(codigos, "GridCodigosAgrupadores"), "codigoagrupador", codigo);
+                        Entorno.Invocar(codigos, "b_seleccionar_Click");
+                    });
+                    Entorno.Invocar(dialogo, "b_aceptar_Click");
                 });
-                Entorno.Invocar(dialogo, "b_buscar_Click");
-                Entorno.Invocar(dialogo, "b_aceptar_Click");
-            });
-            Entorno.Invocar(catalogo, boton);
+            }
+            catch (Exception ex) { Fallas.Add(ex); }
         }
 
         static void Cuenta(string cuenta, string naturaleza, string codigo, int nivel)

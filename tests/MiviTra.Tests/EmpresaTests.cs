@@ -243,19 +243,8 @@ namespace MiviTra.Tests
             Cuenta("1010", "Caja");
 
             ReportViewer visor = null;
-            var reloj = new Timer { Interval = 100 };
-            reloj.Tick += (s, e) =>
-            {
-                var abierto = Application.OpenForms.OfType<formVisorReporte>().FirstOrDefault(f => f.Visible);
-                if (abierto == null) return;
-                visor = abierto.reportViewer1;
-                abierto.Close();
-            };
             var forma = new formRepCuentas();
-            reloj.Start();
-            Dialogo(forma, () => Clic(forma, "b_aceptar"));
-            reloj.Stop();
-            reloj.Dispose();
+            Entorno.ConForma<formVisorReporte>(() => Dialogo(forma, () => Clic(forma, "b_aceptar")), v => visor = v.reportViewer1);
 
             Assert.Equal("MI EMPRESA", visor.LocalReport.GetParameters()["Empresa"].Values.Single());
             var tabla = (DataGridView)visor.Controls.Find("DSCuentas", true).Single();

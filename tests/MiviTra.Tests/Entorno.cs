@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 
@@ -99,6 +100,26 @@ namespace MiviTra.Tests
             reloj.Start();
             try { ConMensajes(accion); }
             finally { reloj.Stop(); reloj.Dispose(); }
+        }
+
+        // Corre la acción; cada forma del tipo que se muestra pasa una vez por manejar y se cierra si sigue abierta.
+        // Lo que falle en manejar se lanza al terminar la acción
+        public static void ConForma<T>(Action accion, Action<T> manejar) where T : Form
+        {
+            ConForma(typeof(T), accion, forma => manejar((T)forma));
+        }
+
+        public static void ConForma(Type tipo, Action accion, Action<Form> manejar)
+        {
+            Exception fallo = null;
+            ConFormas(accion, forma =>
+            {
+                if (!tipo.IsInstanceOfType(forma)) return;
+                try { manejar(forma); }
+                catch (Exception error) { fallo = fallo ?? error; }
+                if (forma.Visible) forma.Close();
+            });
+            if (fallo != null) ExceptionDispatchInfo.Capture(fallo).Throw();
         }
 
         static IEnumerable<Form> EnumerarFormas()

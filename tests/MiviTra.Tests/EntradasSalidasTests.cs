@@ -25,31 +25,6 @@ namespace MiviTra.Tests
 
         static object Valor(string sql) => Entorno.Valor(sql);
 
-        // Corre la acción; cada forma del tipo dado que se abra con ShowDialog la maneja y, si sigue abierta, la cancela
-        static void ConForma<T>(Action accion, Action<T> manejar) where T : Form
-        {
-            ConForma(typeof(T), accion, f => manejar((T)f));
-        }
-
-        static void ConForma(Type tipo, Action accion, Action<Form> manejar)
-        {
-            var atendidas = new List<Form>();
-            var reloj = new Timer { Interval = 50 };
-            reloj.Tick += (s, e) =>
-            {
-                foreach (Form forma in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (forma.GetType() != tipo || !forma.Visible || atendidas.Contains(forma)) continue;
-                    atendidas.Add(forma);
-                    manejar(forma);
-                    if (forma.Visible) forma.DialogResult = DialogResult.Cancel;
-                }
-            };
-            reloj.Start();
-            try { Entorno.ConMensajes(accion); }
-            finally { reloj.Stop(); reloj.Dispose(); }
-        }
-
         static void Texto(Form forma, string control, string texto) => Entorno.Control<Control>(forma, control).Text = texto;
 
         static string Texto(Form forma, string control) => Entorno.Control<Control>(forma, control).Text;
@@ -57,7 +32,7 @@ namespace MiviTra.Tests
         static DataTable Reporte(Form forma, out ReportViewer visor)
         {
             ReportViewer abierto = null;
-            ConForma<formVisorReporte>(() => Entorno.Invocar(forma, "b_aceptar_Click"), v => abierto = v.reportViewer1);
+            Entorno.ConForma<formVisorReporte>(() => Entorno.Invocar(forma, "b_aceptar_Click"), v => abierto = v.reportViewer1);
             Assert.NotNull(abierto);
             Assert.Empty(abierto.Controls.Find("error", true));
             visor = abierto;
@@ -77,7 +52,7 @@ namespace MiviTra.Tests
             var grid = Entorno.Control<DataGridView>(catalogo, tabla == Globales.m_clientes ? "GridClientes" : "GridProveedores");
             catalogo.Show();
 
-            ConForma(dialogo, () => Entorno.Invocar(catalogo, "b_agregar_Click"), f =>
+            Entorno.ConForma(dialogo, () => Entorno.Invocar(catalogo, "b_agregar_Click"), f =>
             {
                 Assert.Equal("1", Texto(f, "t_clave"));
                 Texto(f, "t_nombre", "ZAPATA HERMANOS");
@@ -87,7 +62,7 @@ namespace MiviTra.Tests
             });
             Assert.Equal("ZAPATA HERMANOS", grid.Rows[0].Cells["nombre"].Value);
 
-            ConForma(dialogo, () => Entorno.Invocar(catalogo, grid.Name + "_DoubleClick"), f =>
+            Entorno.ConForma(dialogo, () => Entorno.Invocar(catalogo, grid.Name + "_DoubleClick"), f =>
             {
                 Assert.Equal("JALISCO", Texto(f, "t_estado"));
                 Texto(f, "t_nombre", "ZAPATA HNOS");
@@ -120,7 +95,7 @@ namespace MiviTra.Tests
             Datos("INSERT INTO " + tabla + " (tipo,descripcion) VALUES (1,'VENTAS')");
             catalogo.Show();
 
-            ConForma(dialogo, () => Entorno.Invocar(catalogo, "b_agregar_Click"), f =>
+            Entorno.ConForma(dialogo, () => Entorno.Invocar(catalogo, "b_agregar_Click"), f =>
             {
                 Assert.Equal("2", Texto(f, t_tipo));
                 Texto(f, "t_descripcion", "SERVICIOS");
@@ -129,7 +104,7 @@ namespace MiviTra.Tests
             Assert.Equal(new[] { "VENTAS", "SERVICIOS" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["descripcion"].Value));
 
             grid.CurrentCell = grid.Rows[1].Cells[0];
-            ConForma(dialogo, () => Entorno.Invocar(catalogo, "GridTipos_DoubleClick"), f =>
+            Entorno.ConForma(dialogo, () => Entorno.Invocar(catalogo, "GridTipos_DoubleClick"), f =>
             {
                 Assert.Equal("SERVICIOS", Texto(f, "t_descripcion"));
                 Texto(f, "t_descripcion", "HONORARIOS");
@@ -160,7 +135,7 @@ namespace MiviTra.Tests
             Entorno.ConMensajes(forma.Show);
             Entorno.Control<DateTimePicker>(forma, "tp_fechaoperacion").Value = fecha;
 
-            ConForma<formAgregarOperacion>(() => Entorno.Invocar(forma, "b_agregar_Click"), f =>
+            Entorno.ConForma<formAgregarOperacion>(() => Entorno.Invocar(forma, "b_agregar_Click"), f =>
             {
                 Assert.Equal(fecha, Entorno.Control<DateTimePicker>(f, "tp_fechaoperacion").Value.Date);
                 Entorno.Control<ComboBox>(f, "t_nombre").SelectedIndex = 1;
@@ -187,7 +162,7 @@ namespace MiviTra.Tests
 
             Entorno.Control<TabControl>(forma, "tabControl1").SelectedIndex = 0;
             dia.CurrentCell = dia.Rows[0].Cells[0];
-            ConForma<formAgregarOperacion>(() => Entorno.Invocar(forma, "GridOperacionFecha_DoubleClick"), f =>
+            Entorno.ConForma<formAgregarOperacion>(() => Entorno.Invocar(forma, "GridOperacionFecha_DoubleClick"), f =>
             {
                 Assert.Equal(fecha, Entorno.Control<DateTimePicker>(f, "tp_fechaoperacion").Value.Date);
                 Assert.Equal("ABARROTES LUNA", Texto(f, "t_nombre"));

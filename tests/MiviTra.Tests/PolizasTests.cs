@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Reporting.WinForms;
@@ -42,22 +41,22 @@ namespace MiviTra.Tests
                 Dialogo(new formPolizas { m_tipopoliza = tabla, m_tipoasiento = asientos }, polizas =>
                 {
                     // Agregar: folio, fecha y concepto; luego se abren sus asientos
-                    Con<formPolizasAgregar>(nueva =>
+                    Entorno.ConForma<formPolizasAgregar>(() => Entorno.Invocar(polizas, "b_agregar_Click"), nueva =>
                     {
                         Entorno.Control<TextBox>(nueva, "t_folio").Text = "7";
                         Entorno.Control<DateTimePicker>(nueva, "t_fecha").Value = hoy;
                         Entorno.Control<TextBox>(nueva, "t_conceptopoliza").Text = "PAGO DE RENTA";
-                        Con<formPolizaAsientos>(a => Entorno.Invocar(a, "b_aceptar_Click"), () => Entorno.Invocar(nueva, "b_aceptar_Click"));
-                    }, () => Entorno.Invocar(polizas, "b_agregar_Click"));
+                        Entorno.ConForma<formPolizaAsientos>(() => Entorno.Invocar(nueva, "b_aceptar_Click"), a => Entorno.Invocar(a, "b_aceptar_Click"));
+                    });
                     agregada = Entorno.Valor("SELECT concepto || ' ' || fecha FROM " + tabla + " WHERE folio=7");
 
                     // Modificar: fecha y concepto en la forma de sus asientos
-                    Con<formPolizaAsientos>(a =>
+                    Entorno.ConForma<formPolizaAsientos>(() => Entorno.Invocar(polizas, "b_modificar_Click"), a =>
                     {
                         Entorno.Control<DateTimePicker>(a, "t_fecha").Value = new DateTime(hoy.Year, hoy.Month, 1);
                         Entorno.Control<TextBox>(a, "t_conceptopoliza").Text = "PAGO DE RENTA DEL MES";
                         Entorno.Invocar(a, "b_aceptar_Click");
-                    }, () => Entorno.Invocar(polizas, "b_modificar_Click"));
+                    });
                     modificada = Entorno.Valor("SELECT concepto || ' ' || fecha FROM " + tabla + " WHERE folio=7");
 
                     // Eliminar con un asiento que tiene un cheque y un CFDI
@@ -90,88 +89,88 @@ namespace MiviTra.Tests
             Dialogo(Asientos("1"), asientos =>
             {
                 // Agregar el asiento con un CFDI de un archivo, otro del registro y los cuatro métodos de pago
-                Con<formPolizaAsientosAgregar>(nuevo =>
+                Entorno.ConForma<formPolizaAsientosAgregar>(() => Entorno.Invocar(asientos, "b_agregar_Click"), nuevo =>
                 {
                     Entorno.Control<TextBox>(nuevo, "t_cuenta").Text = "10200001";
                     Entorno.Invocar(nuevo, "t_cuenta_Leave");
                     Entorno.Control<TextBox>(nuevo, "t_conceptoasiento").Text = "COMPRA DE MERCANCIA";
                     Entorno.Control<TextBox>(nuevo, "t_cargo").Text = "1,500.00";
-                    Con<formExploradorArchivos>(explorador =>
+                    Entorno.ConForma<formExploradorArchivos>(() => Entorno.Invocar(nuevo, "b_buscarxml_Click"), explorador =>
                     {
                         explorador.m_nombrearchivos.Add(xml);
                         explorador.DialogResult = DialogResult.OK;
-                    }, () => Entorno.Invocar(nuevo, "b_buscarxml_Click"));
-                    Con<formSeleccionarListaCfdi>(lista =>
+                    });
+                    Entorno.ConForma<formSeleccionarListaCfdi>(() => Entorno.Invocar(nuevo, "button1_Click"), lista =>
                     {
                         Entorno.Invocar(lista, "b_seleccionartodos_Click");
                         Entorno.Invocar(lista, "b_seleccionar_Click");
-                    }, () => Entorno.Invocar(nuevo, "button1_Click"));
-                    Con<formPolizaAsientosAgregarTransferencia>(t =>
+                    });
+                    Entorno.ConForma<formPolizaAsientosAgregarTransferencia>(() => Entorno.Invocar(nuevo, "b_agregart_Click"), t =>
                     {
                         Poner(t, "t_cuentaorigen", "1234"); Entorno.Control<ComboBox>(t, "cb_bancoorigennal").SelectedValue = 14;
                         Poner(t, "t_cuentadestino", "9876"); Entorno.Control<ComboBox>(t, "cb_bancodestinonal").SelectedValue = 72;
                         Poner(t, "t_fecha", fecha); Poner(t, "t_beneficiario", "PROVEEDORA DEL CENTRO"); Poner(t, "t_rfc", "PRO020202BB2"); Poner(t, "t_monto", "800.00");
                         Entorno.Invocar(t, "b_aceptar_Click");
-                    }, () => Entorno.Invocar(nuevo, "b_agregart_Click"));
-                    Con<formPolizaAsientosAgregarCheque>(c =>
+                    });
+                    Entorno.ConForma<formPolizaAsientosAgregarCheque>(() => Entorno.Invocar(nuevo, "b_agregarch_Click"), c =>
                     {
                         Poner(c, "t_numero", "101"); Entorno.Control<ComboBox>(c, "cb_bancoemisornal").SelectedValue = 14;
                         Poner(c, "t_cuentaorigen", "1234"); Poner(c, "t_fecha", fecha); Poner(c, "t_beneficiario", "PROVEEDORA DEL CENTRO"); Poner(c, "t_monto", "700.00");
                         Entorno.Invocar(c, "B_aceptarClick");
-                    }, () => Entorno.Invocar(nuevo, "b_agregarch_Click"));
-                    Con<formPolizaAsientosAgregarComprobanteExt>(c =>
+                    });
+                    Entorno.ConForma<formPolizaAsientosAgregarComprobanteExt>(() => Entorno.Invocar(nuevo, "b_agregarce_Click"), c =>
                     {
                         Poner(c, "t_numfactext", "INV-100"); Poner(c, "t_taxid", "US123456"); Poner(c, "t_monto", "50.00");
                         Entorno.Control<ComboBox>(c, "t_moneda").SelectedItem = "USD"; Poner(c, "t_tipocambio", "20.00");
                         Entorno.Invocar(c, "B_aceptarClick");
-                    }, () => Entorno.Invocar(nuevo, "b_agregarce_Click"));
-                    Con<formPolizaAsientosAgregarOtrosMetodosPago>(o =>
+                    });
+                    Entorno.ConForma<formPolizaAsientosAgregarOtrosMetodosPago>(() => Entorno.Invocar(nuevo, "b_agregarotrosmetodos_Click"), o =>
                     {
                         Entorno.Control<ComboBox>(o, "cb_metodopago").SelectedValue = 4;
                         Poner(o, "t_fecha", fecha); Poner(o, "t_beneficiario", "PROVEEDORA DEL CENTRO"); Poner(o, "t_rfc", "PRO020202BB2"); Poner(o, "t_monto", "1,000.00");
                         Entorno.Invocar(o, "B_aceptarClick");
-                    }, () => Entorno.Invocar(nuevo, "b_agregarotrosmetodos_Click"));
+                    });
                     Entorno.Invocar(nuevo, "b_aceptar_Click");
-                }, () => Entorno.Invocar(asientos, "b_agregar_Click"));
+                });
                 leido["agregado"] = Tablas();
 
                 // Modificar: el cargo, cada pago en su diálogo (los bancos guardados se muestran) y quitar el CFDI del archivo
-                Con<formPolizaAsientosAgregar>(asiento =>
+                Entorno.ConForma<formPolizaAsientosAgregar>(() => Entorno.Invocar(asientos, "b_modificar_Click"), asiento =>
                 {
                     Entorno.Control<TextBox>(asiento, "t_cargo").Text = "2,000.00";
                     Pestana(asiento, "tab_transferencia");
-                    Con<formPolizaAsientosAgregarTransferencia>(t =>
+                    Entorno.ConForma<formPolizaAsientosAgregarTransferencia>(() => Entorno.Invocar(asiento, "b_modificart_Click"), t =>
                     {
                         leido["bancos"] = Entorno.Control<ComboBox>(t, "cb_bancoorigennal").Text + "," + Entorno.Control<ComboBox>(t, "cb_bancodestinonal").Text;
                         Poner(t, "t_monto", "900.00");
                         Entorno.Invocar(t, "b_aceptar_Click");
-                    }, () => Entorno.Invocar(asiento, "b_modificart_Click"));
+                    });
                     Pestana(asiento, "tab_cheques");
-                    Con<formPolizaAsientosAgregarCheque>(c =>
+                    Entorno.ConForma<formPolizaAsientosAgregarCheque>(() => Entorno.Invocar(asiento, "b_modificarch_Click"), c =>
                     {
                         leido["bancos"] += "," + Entorno.Control<ComboBox>(c, "cb_bancoemisornal").Text;
                         Poner(c, "t_numero", "102");
                         Entorno.Invocar(c, "B_aceptarClick");
-                    }, () => Entorno.Invocar(asiento, "b_modificarch_Click"));
+                    });
                     Pestana(asiento, "tab_comprobantesext");
-                    Con<formPolizaAsientosAgregarComprobanteExt>(c =>
+                    Entorno.ConForma<formPolizaAsientosAgregarComprobanteExt>(() => Entorno.Invocar(asiento, "b_modifcarce_Click"), c =>
                     {
                         Poner(c, "t_monto", "60.00");
                         Entorno.Invocar(c, "B_aceptarClick");
-                    }, () => Entorno.Invocar(asiento, "b_modifcarce_Click"));
+                    });
                     Pestana(asiento, "tab_otrosmetodospago");
-                    Con<formPolizaAsientosAgregarOtrosMetodosPago>(o =>
+                    Entorno.ConForma<formPolizaAsientosAgregarOtrosMetodosPago>(() => Entorno.Invocar(asiento, "GridOtrosMetodosPago_DoubleClick"), o =>
                     {
                         leido["metodo"] = Entorno.Control<ComboBox>(o, "cb_metodopago").Text;
                         Entorno.Control<ComboBox>(o, "cb_metodopago").SelectedValue = 28;
                         Entorno.Invocar(o, "B_aceptarClick");
-                    }, () => Entorno.Invocar(asiento, "GridOtrosMetodosPago_DoubleClick"));
+                    });
                     Pestana(asiento, "tab_cfdis");
                     var cfdis = Entorno.Control<DataGridView>(asiento, "GridCfdis");
                     cfdis.CurrentCell = cfdis.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["uuid"].Value == "AAAA-0001").Cells["rfcemisor"];
                     Entorno.Invocar(asiento, "b_eliminar_Click");
                     Entorno.Invocar(asiento, "b_aceptar_Click");
-                }, () => Entorno.Invocar(asientos, "b_modificar_Click"));
+                });
                 leido["modificado"] = Tablas();
 
                 Entorno.Invocar(asientos, "b_Eliminar_Click");
@@ -241,15 +240,15 @@ namespace MiviTra.Tests
             var asientos = Asientos("3", "polizasingreso", "asientosingreso");
             Dialogo(asientos, a =>
             {
-                Con<formVisorReporte>(visor =>
+                Entorno.ConForma<formVisorReporte>(() => Entorno.Invocar(a, "b_imprimir_Click"), visor =>
                 {
                     var reporte = Entorno.Control<ReportViewer>(visor, "reportViewer1");
                     var renglones = reporte.Controls.Find("DSasientospoliza", true).Cast<DataGridView>().Single().Rows.Cast<DataGridViewRow>();
                     impreso = reporte.LocalReport.GetParameters()["Folio"].Values[0] + ": " +
                         string.Join(", ", renglones.Select(r => r.Cells["cuenta"].Value + " " + r.Cells["cargo"].Value + " " + r.Cells["abono"].Value));
-                }, () => Entorno.Invocar(a, "b_imprimir_Click"));
+                });
                 Globales.mp_licenciafecha2 = hoy.AddDays(-1);
-                Con<formVisorReporte>(visor => impreso = "impreso con la licencia vencida", () => Entorno.Invocar(a, "b_imprimir_Click"));
+                Entorno.ConForma<formVisorReporte>(() => Entorno.Invocar(a, "b_imprimir_Click"), visor => impreso = "impreso con la licencia vencida");
                 a.Close();
             });
 
@@ -272,9 +271,8 @@ namespace MiviTra.Tests
             {
                 listadas = string.Join(", ", Entorno.Control<DataGridView>(v, "GridPolizas").Rows.Cast<DataGridViewRow>()
                     .Select(r => r.Cells["folio"].Value + " " + r.Cells["sumcargos"].Value + " " + r.Cells["sumabonos"].Value));
-                Con<formPolizaAsientos>(a => abierta = a.Text + " " + Entorno.Control<TextBox>(a, "t_folio").Text + " " + Entorno.Control<DateTimePicker>(a, "t_fecha").Value.ToString("yyyy-MM-dd")
-                    + " " + Entorno.Control<DataGridView>(a, "GridAsientosPoliza").Rows.Count + " " + Entorno.Control<TextBox>(a, "t_totalcargos").Text + " " + Entorno.Control<TextBox>(a, "t_totalabonos").Text,
-                    () => Entorno.Invocar(v, "b_modificar_Click"));
+                Entorno.ConForma<formPolizaAsientos>(() => Entorno.Invocar(v, "b_modificar_Click"), a => abierta = a.Text + " " + Entorno.Control<TextBox>(a, "t_folio").Text + " " + Entorno.Control<DateTimePicker>(a, "t_fecha").Value.ToString("yyyy-MM-dd")
+                    + " " + Entorno.Control<DataGridView>(a, "GridAsientosPoliza").Rows.Count + " " + Entorno.Control<TextBox>(a, "t_totalcargos").Text + " " + Entorno.Control<TextBox>(a, "t_totalabonos").Text);
                 v.Close();
             });
 
@@ -388,28 +386,7 @@ namespace MiviTra.Tests
         // Muestra la forma como diálogo y la maneja con los pasos, cerrando los mensajes con Entorno.Respuesta
         static void Dialogo<T>(T forma, Action<T> pasos) where T : Form
         {
-            Entorno.ConMensajes(() => Con(pasos, () => forma.ShowDialog()));
-        }
-
-        // Corre la acción manejando con los pasos la primera forma T que muestre; la cierra si sigue abierta
-        static void Con<T>(Action<T> pasos, Action accion) where T : Form
-        {
-            bool atendida = false;
-            Exception fallo = null;
-            var reloj = new Timer { Interval = 50 };
-            reloj.Tick += (s, e) =>
-            {
-                T forma = atendida ? null : Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (forma == null) return;
-                atendida = true;
-                try { pasos(forma); }
-                catch (Exception error) { fallo = error; }
-                if (forma.Visible) forma.Close();
-            };
-            reloj.Start();
-            try { accion(); }
-            finally { reloj.Stop(); reloj.Dispose(); }
-            if (fallo != null) ExceptionDispatchInfo.Capture(fallo).Throw();
+            Entorno.ConForma(() => forma.ShowDialog(), pasos);
         }
     }
 }

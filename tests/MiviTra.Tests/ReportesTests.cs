@@ -32,31 +32,11 @@ namespace MiviTra.Tests
             }
         }
 
-        // Corre la acción; cada vez que se abre (con ShowDialog) una forma T, la maneja y la cierra si sigue abierta
-        static void ConForma<T>(Action accion, Action<T> manejar) where T : Form
-        {
-            var atendidas = new List<Form>();
-            var reloj = new Timer { Interval = 100 };
-            reloj.Tick += (s, e) =>
-            {
-                foreach (T forma in Application.OpenForms.OfType<T>().ToList())
-                {
-                    if (!forma.Visible || atendidas.Contains(forma)) continue;
-                    atendidas.Add(forma);
-                    manejar(forma);
-                    if (forma.Visible) forma.Close();
-                }
-            };
-            reloj.Start();
-            try { Entorno.ConMensajes(accion); }
-            finally { reloj.Stop(); reloj.Dispose(); }
-        }
-
         // El visor de reportes que abre la acción, ya cerrado
         static ReportViewer Visor(Action accion)
         {
             ReportViewer visor = null;
-            ConForma<formVisorReporte>(accion, v => visor = v.reportViewer1);
+            Entorno.ConForma<formVisorReporte>(accion, v => visor = v.reportViewer1);
             Assert.NotNull(visor);
             return visor;
         }
@@ -151,7 +131,7 @@ namespace MiviTra.Tests
             var grid = Entorno.Control<DataGridView>(forma, "GridSaldosIniciales");
             Assert.Equal(1, grid.Rows.Count);
 
-            ConForma<formSaldosInicialesAgregar>(() => Entorno.Invocar(forma, "b_agregar_Click"), agregar =>
+            Entorno.ConForma<formSaldosInicialesAgregar>(() => Entorno.Invocar(forma, "b_agregar_Click"), agregar =>
             {
                 var cuentas = Entorno.Control<ComboBox>(agregar, "t_descripcioncuenta");
                 cuentas.SelectedIndex = cuentas.FindStringExact("PROVEEDORES NACIONALES");
@@ -164,7 +144,7 @@ namespace MiviTra.Tests
 
             // Modificar cambiando la cuenta del saldo
             grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["cuenta"].Value.ToString() == "21010001").Cells[0];
-            ConForma<formSaldosInicialesAgregar>(() => Entorno.Invocar(forma, "b_modificar_Click"), modificar =>
+            Entorno.ConForma<formSaldosInicialesAgregar>(() => Entorno.Invocar(forma, "b_modificar_Click"), modificar =>
             {
                 var cuentas = Entorno.Control<ComboBox>(modificar, "t_descripcioncuenta");
                 cuentas.SelectedIndex = cuentas.FindStringExact("BANAMEX");
