@@ -1,6 +1,6 @@
 // Stand-in for System.Data.OleDb and the Access (ACE) engine, handing on to SQLite
 // through Mono.Data.Sqlite. Only the members that src calls. The Access SQL that src
-// sends is rewritten for SQLite in AccessSql.cs. See PLAN.md, "The two databases".
+// sends is rewritten for SQLite in AccessSql.cs.
 using System;
 using System.Collections.Generic;
 using System.Data;
