@@ -150,6 +150,7 @@ namespace MiviTra
 
                 t_total.Text = m_totalxml = m_total.Trim() != "" ? Convert.ToDouble(m_total).ToString("########,0.00") : "0.00";
                 m_monedaxml = m_moneda;
+                m_tipocambioxml = m_tipocambio;
                 t_uuid.Text = m_uuidxml = m_uuid;
                 m_textoxml = m_xml;
                 m_tipoxml = m_tipo;

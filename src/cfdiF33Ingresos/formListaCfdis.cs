@@ -474,6 +474,7 @@ namespace MiviTra
                 m_form.m_xml = row.Cells["xml"].Value.ToString();
                 m_form.m_tipo = row.Cells["tipo"].Value.ToString();
                 m_form.m_moneda = row.Cells["moneda"].Value.ToString();
+                m_form.m_tipocambio = row.Cells["tipocambio"].Value.ToString();
 
                 if (!(row.Cells["pdf"].Value == DBNull.Value))
                 {

@@ -20,10 +20,33 @@ namespace System.Data.OleDb
         internal OleDbException(string message, Exception inner) : base(message, inner) { }
     }
 
+    // Sum(x) as Access sums a Currency column: exactly, in decimal. SQLite's own SUM adds the
+    // stored doubles, and 100.10 + 200.20 is then not 300.30.
+    [SqliteFunction(Name = "SUM", Arguments = 1, FuncType = FunctionType.Aggregate)]
+    sealed class ExactSum : SqliteFunction
+    {
+        public override void Step(object[] args, int stepNumber, ref object contextData)
+        {
+            if (args[0] == null || args[0] is DBNull) return;
+            decimal value;
+            if (!decimal.TryParse(Convert.ToString(args[0], Globalization.CultureInfo.InvariantCulture),
+                    Globalization.NumberStyles.Float, Globalization.CultureInfo.InvariantCulture, out value))
+                value = 0;
+            contextData = (contextData == null ? 0m : (decimal)contextData) + value;
+        }
+
+        public override object Final(object contextData)
+        {
+            return contextData == null ? (object)DBNull.Value : (double)(decimal)contextData;
+        }
+    }
+
     public sealed class OleDbConnection
     {
         string _connectionString = "";
         internal SqliteConnection Inner;
+
+        static OleDbConnection() { SqliteFunction.RegisterFunction(typeof(ExactSum)); }
 
         public OleDbConnection() { }
         public OleDbConnection(string connectionString) { ConnectionString = connectionString; }

@@ -117,6 +117,7 @@ namespace MiviTra.Tests
         public void ModificaUnCfdiCambiandoSuPdf()
         {
             Registrar("AAAA-0001", "AAA010101AAA", "2017-03-05 10:20:30", new byte[] { 1, 2, 3 });
+            AdministradorBD.EjecutarSql("UPDATE cfdis SET moneda='USD', tipocambio='18.50'");
             string pdf = Pdf("nuevo.pdf", 9);
             AbrirLista();
             Entorno.Control<DateTimePicker>(lista, "tp_fecha").Value = new DateTime(2017, 3, 5);
@@ -130,7 +131,8 @@ namespace MiviTra.Tests
                 Entorno.Invocar(f, "b_aceptar_Click");
             });
 
-            var cfdi = Entorno.Leer("SELECT uuid, fecha, total, pdf FROM cfdis").Rows[0];
+            var cfdi = Entorno.Leer("SELECT uuid, fecha, total, pdf, moneda, tipocambio FROM cfdis").Rows[0];
+            Assert.Equal("USD 18.5", cfdi["moneda"] + " " + Convert.ToDecimal(cfdi["tipocambio"]));
             Assert.Equal(File.ReadAllBytes(pdf), (byte[])cfdi["pdf"]);
             Assert.Equal("AAAA-0001", cfdi["uuid"]);
             Assert.Equal(new DateTime(2017, 3, 5, 10, 20, 30), Convert.ToDateTime(cfdi["fecha"]));

@@ -147,6 +147,12 @@ namespace MiviTra.Tests
             Assert.Equal(4L, Convert.ToInt64(empresa["nivel1"]));
             Assert.Equal(File.ReadAllBytes(cer), (byte[])empresa["archivocer"]);
             Assert.Equal(File.ReadAllBytes(key), (byte[])empresa["archivokey"]);
+
+            // Multiempresa sin carpeta activa todavía: no hay base de datos que leer ni donde guardar
+            Globales.DirectorioActual = "";
+            Entorno.Mensajes.Clear();
+            Assert.NotEqual(DialogResult.OK, Dialogo(new formDatosEmpresa(), () => { }));
+            Assert.Equal(new[] { "Error: no se puede encontrar el archivo de base de datos" }, Entorno.Mensajes);
         }
 
         [Fact]

@@ -66,7 +66,8 @@ namespace MiviTra.Tests
             Entorno.NuevaAplicacion();
             var principal = new formMiviTra();
             var mostradas = new List<string>();
-            Entorno.ConFormas(() => principal.ShowDialog(), forma =>
+            // como lo arranca Program.Main: Mono no debe mostrar la forma ya cerrada en su Load
+            Entorno.ConFormas(() => Application.Run(principal), forma =>
             {
                 mostradas.Add(forma.GetType().Name);
                 if (forma is formRegistro)

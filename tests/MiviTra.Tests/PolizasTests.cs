@@ -259,12 +259,15 @@ namespace MiviTra.Tests
         [Fact]
         public void VerificarPolizasListaLaDescuadradaYLaAbre()
         {
-            foreach (string folio in new[] { "1", "2" })
+            foreach (string folio in new[] { "1", "2", "3" })
                 Sql("INSERT INTO polizasdiario (anio,mes,folio,fecha,concepto) VALUES (" + anio + "," + mes + "," + folio + ",'" + hoy.ToString("yyyy-MM-dd") + "','POLIZA " + folio + "')");
             Sql("INSERT INTO asientosdiario (anio,mes,folio,cuenta,concepto,cargo,abono,moneda) VALUES (" + anio + "," + mes + ",1,'10200001','A','500','0','MXN')");
             Sql("INSERT INTO asientosdiario (anio,mes,folio,cuenta,concepto,cargo,abono,moneda) VALUES (" + anio + "," + mes + ",1,'40100001','A','0','500','MXN')");
             Sql("INSERT INTO asientosdiario (anio,mes,folio,cuenta,concepto,cargo,abono,moneda) VALUES (" + anio + "," + mes + ",2,'10200001','B','300','0','MXN')");
             Sql("INSERT INTO asientosdiario (anio,mes,folio,cuenta,concepto,cargo,abono,moneda) VALUES (" + anio + "," + mes + ",2,'40100001','B','0','250','MXN')");
+            // cuadrada con centavos: Access suma la moneda exacta
+            foreach (string importes in new[] { "'100.10','0'", "'200.20','0'", "'0','300.30'" })
+                Sql("INSERT INTO asientosdiario (anio,mes,folio,cuenta,concepto,cargo,abono,moneda) VALUES (" + anio + "," + mes + ",3,'10200001','C'," + importes + ",'MXN')");
             string listadas = null, abierta = null;
 
             Dialogo(new formVerificarPolizas(), v =>

@@ -258,7 +258,6 @@ namespace MiviTra.Tests
             Operaciones();
             var forma = new formRepOperacionNombre { m_operacion = Globales.m_salida, m_tablanombre = Globales.m_proveedores };
             forma.Show();
-            Entorno.Control<RadioButton>(forma, "rb_detallado").Checked = true;
 
             ReportViewer visor = Visor(() => Entorno.Invocar(forma, "b_aceptar_Click"));
             Assert.Equal("1 PAPELERA DEL NORTE", Parametro(visor, "Nombre"));

@@ -40,6 +40,12 @@ namespace MiviTra
 
         private void formDatosEmpresa_Load(object sender, EventArgs e)
         {
+            if (!function.ExisteBaseDatos())
+            {
+                MessageBox.Show("Error: no se puede encontrar el archivo de base de datos", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                Close();
+                return;
+            }
             DataTable m_empresa = (DataTable)function.inicia("SELECT * FROM empresa", "empresa");
             if (m_empresa.Rows.Count > 0)
             {

@@ -87,7 +87,7 @@ namespace MiviTra
                 if (!function.ValidaSeries(Globales.mp_version, Globales.mp_propietario, Globales.mp_clave,
                     Globales.mp_serie1, Globales.mp_serie2, Globales.mp_serie3, Globales.mp_serie4))
                 {
-                    Close();
+                    BeginInvoke(new MethodInvoker(Close));
                     return;
                 }
 
@@ -110,7 +110,7 @@ namespace MiviTra
                 function.valida_registros();
                 if (!Globales.mp_activado)
                 {
-                    Close();
+                    BeginInvoke(new MethodInvoker(Close));
                     return;
                 }
 
@@ -210,6 +210,7 @@ namespace MiviTra
                     be_label.Visible = true;
                     be_carpetaactual.Visible = true;
                     l_rfc.Visible = true;
+                    l_valorrfc.Visible = true;
 
                     //desabilita la barra de menu principal
                     HabilitarMenu(false);
@@ -240,17 +241,17 @@ namespace MiviTra
                     }
                 }
                 else
-                    Close();
+                    BeginInvoke(new MethodInvoker(Close));
 
                 //Carga la forma del acceso al sistema
                 var acceso = new formAcceso();
                 acceso.ShowDialog();
                 if (acceso.DialogResult != DialogResult.OK)
-                    Close();
+                    BeginInvoke(new MethodInvoker(Close));
             }
             else
             {
-                Close();
+                BeginInvoke(new MethodInvoker(Close));
             }
         }
 

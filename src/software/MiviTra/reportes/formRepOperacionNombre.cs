@@ -21,6 +21,7 @@ namespace MiviTra
 
         private void formOpNombreDetallado_Load(object sender, EventArgs e)
         {
+            rb_detallado.Checked = true;
             ActivarControles();
             if (m_operacion == Globales.m_entrada)
             {
