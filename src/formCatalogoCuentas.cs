@@ -105,15 +105,6 @@ namespace MiviTra
         {
             string m_cuenta = function.FormatoCadenaSQL(GridCuentas.CurrentRow.Cells["cuenta"].Value.ToString());
 
-            if (function.existe("SELECT cuenta FROM asientosdiario WHERE cuenta='" + m_cuenta + "'")
-                || function.existe("SELECT cuenta FROM asientosingreso WHERE cuenta='" + m_cuenta + "'")
-                || function.existe("SELECT cuenta FROM asientosegreso WHERE cuenta='" + m_cuenta + "'")
-                || function.existe("SELECT cuenta FROM saldos WHERE cuenta='" + m_cuenta + "'"))
-            {
-                MessageBox.Show("No se puede eliminar la cuenta porque tiene asientos o saldos registrados.", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
-            }
-
             if (MessageBox.Show("¿Está seguro que desea eliminar la cuenta seleccionada?", Globales.mp_titulo, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 AdministradorBD.EjecutarSql("DELETE FROM cuentas WHERE cuenta='" + m_cuenta + "'");

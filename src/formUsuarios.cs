@@ -51,11 +51,6 @@ namespace MiviTra
             this.cb_tipousuario.SelectedIndex = -1;
         }
 
-        private static string Escapar(string valor)
-        {
-            return valor.Replace("'", "''");
-        }
-
         private void b_agregar_Click(object sender, EventArgs e)
         {
             this.m_funcion = Globales.m_agregar;
@@ -87,9 +82,9 @@ namespace MiviTra
                 MessageBox.Show("Error: debe especificar todos los campos", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            string m_usuario = Escapar(this.t_usuario.Text.Trim());
+            string m_usuario = function.FormatoCadenaSQL(this.t_usuario.Text.Trim());
             //la contraseña se guarda codificada, como la compara formAcceso
-            string m_clave = Escapar(function.Codifica(this.t_clave.Text));
+            string m_clave = function.FormatoCadenaSQL(function.Codifica(this.t_clave.Text));
             if (this.m_funcion == Globales.m_agregar)
             {
                 DataTable m_existe = (DataTable)function.inicia2("SELECT * FROM usuarios WHERE usuario='" + m_usuario + "'", "usuarios");
@@ -98,11 +93,11 @@ namespace MiviTra
                     MessageBox.Show("Error: ya existe un usuario con el nombre indicado", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
-                function.ejecuta2("INSERT INTO usuarios (usuario,clave,tipousuario) VALUES ('" + m_usuario + "','" + m_clave + "','" + Escapar(this.cb_tipousuario.Text) + "')");
+                function.ejecuta2("INSERT INTO usuarios (usuario,clave,tipousuario) VALUES ('" + m_usuario + "','" + m_clave + "','" + function.FormatoCadenaSQL(this.cb_tipousuario.Text) + "')");
             }
             if (this.m_funcion == Globales.m_modificar)
             {
-                function.ejecuta2("UPDATE usuarios SET clave='" + m_clave + "', tipousuario='" + Escapar(this.cb_tipousuario.Text) + "' WHERE usuario='" + m_usuario + "'");
+                function.ejecuta2("UPDATE usuarios SET clave='" + m_clave + "', tipousuario='" + function.FormatoCadenaSQL(this.cb_tipousuario.Text) + "' WHERE usuario='" + m_usuario + "'");
             }
             this.LlenaGrid();
             this.ActivarDatos(false);
@@ -118,7 +113,7 @@ namespace MiviTra
             string m_usuario = this.dg_usuarios.CurrentRow.Cells["usuario"].Value.ToString();
             if (MessageBox.Show("¿Está seguro que desea eliminar el usuario '" + m_usuario + "'?", Globales.mp_titulo, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                function.ejecuta2("DELETE FROM usuarios WHERE usuario='" + Escapar(m_usuario) + "'");
+                function.ejecuta2("DELETE FROM usuarios WHERE usuario='" + function.FormatoCadenaSQL(m_usuario) + "'");
                 this.LlenaGrid();
                 this.ActivarDatos(false);
             }

@@ -85,11 +85,6 @@ namespace MiviTra
         private void b_eliminar_Click(object sender, EventArgs e)
         {
             string m_clave = this.GridProveedores.CurrentRow.Cells["clave"].Value.ToString();
-            if (((DataTable)function.inicia("SELECT * FROM " + Globales.m_salida + " WHERE clave=" + m_clave, Globales.m_salida)).Rows.Count != 0)
-            {
-                MessageBox.Show("No se puede eliminar el proveedor " + m_clave + ": tiene salidas registradas.", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
-            }
             if (MessageBox.Show("¿Está seguro que desea eliminar el proveedor " + m_clave + "?", Globales.mp_titulo, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 AdministradorBD.EjecutarSql("DELETE FROM proveedores WHERE clave=" + m_clave);

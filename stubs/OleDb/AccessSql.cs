@@ -1,5 +1,5 @@
 // Stand-in for System.Data.OleDb / Access over SQLite: rewrites the Access SQL that src
-// sends into SQLite, and only that (PLAN.md, "The two databases"):
+// sends into SQLite, and only that (both databases are SQLite files built from db/*.sql):
 //   DELETE * FROM t            -> DELETE FROM t
 //   SELECT TOP n ...           -> SELECT ... LIMIT n (at the end of that SELECT)
 //   Year(x) / Month(x)         -> CAST(strftime('%Y', x) AS INTEGER) ... (integer affinity,

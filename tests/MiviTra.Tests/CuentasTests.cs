@@ -89,31 +89,6 @@ namespace MiviTra.Tests
         }
 
         [Fact]
-        public void NoEliminaCuentasConAsientosOSaldos()
-        {
-            Entorno.NuevaEmpresa();
-            Cuenta("1020", "D", "102", 1);
-            Cuenta("2010", "A", "201", 1);
-            Asiento("asientosingreso", "1020", "100.00", "0.00");
-            AdministradorBD.EjecutarSql("INSERT INTO saldos (anio,mes,cuenta,inicial) VALUES (2026,1,'2010',50)");
-            var catalogo = new formCatalogoCuentas();
-            catalogo.Show();
-            var grid = Entorno.Control<DataGridView>(catalogo, "GridCuentas");
-            Entorno.Respuesta = DialogResult.Yes;
-
-            Entorno.ConMensajes(() =>
-            {
-                Seleccionar(grid, "cuenta", "1020");
-                Entorno.Invocar(catalogo, "b_Eliminar_Click");
-                Seleccionar(grid, "cuenta", "2010");
-                Entorno.Invocar(catalogo, "b_Eliminar_Click");
-            });
-            Assert.Equal(2, Entorno.Mensajes.FindAll(m => m == "No se puede eliminar la cuenta porque tiene asientos o saldos registrados.").Count);
-            Assert.Equal(2L, Convert.ToInt64(Entorno.Valor("SELECT COUNT(*) FROM cuentas")));
-            catalogo.Close();
-        }
-
-        [Fact]
         public void CambiarCuentaLlevaSusAsientosYSaldos()
         {
             Entorno.NuevaEmpresa();

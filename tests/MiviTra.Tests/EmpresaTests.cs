@@ -224,6 +224,9 @@ namespace MiviTra.Tests
 
             Assert.Equal(DialogResult.OK, Entrar("CONTA", "conta1"));
             Assert.Equal("USUARIO", Globales.mp_tipousuario);
+            Assert.Empty(Entorno.Mensajes);
+            Assert.Equal(DialogResult.Cancel, Entrar("CONTA", "otra"));
+            Assert.Contains("La contraseña del usuario es incorrecta.", Entorno.Mensajes);
 
             usuarios = new formUsuarios();
             Entorno.Respuesta = DialogResult.Yes;
@@ -238,6 +241,7 @@ namespace MiviTra.Tests
             Assert.Equal(DialogResult.Cancel, Entrar("CONTA", "conta1"));
             Assert.Contains("El usuario no es válido.", Entorno.Mensajes);
             Assert.Equal(DialogResult.OK, Entrar("ADMIN", "admin"));
+            Assert.Equal("ADMIN", Globales.mp_usuario);
         }
 
         [Fact]

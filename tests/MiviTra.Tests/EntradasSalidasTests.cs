@@ -41,11 +41,11 @@ namespace MiviTra.Tests
 
         static List<string> Columna(DataTable tabla, string columna) => tabla.Rows.Cast<DataRow>().Select(r => Convert.ToString(r[columna])).ToList();
 
-        // Catálogos › Clientes / Proveedores: agregar, modificar con doble clic, eliminar solo sin operaciones
+        // Catálogos › Clientes / Proveedores: agregar, modificar con doble clic, eliminar
         [Theory]
-        [InlineData("clientes", "entradas")]
-        [InlineData("proveedores", "salidas")]
-        public void CatalogoDeClientesYProveedores(string tabla, string operacion)
+        [InlineData("clientes")]
+        [InlineData("proveedores")]
+        public void CatalogoDeClientesYProveedores(string tabla)
         {
             Form catalogo = tabla == Globales.m_clientes ? (Form)new formCatalogoClientes() : new formCatalagoProveedores();
             Type dialogo = tabla == Globales.m_clientes ? typeof(formAgregarCliente) : typeof(formAgregarProveedor);
@@ -72,10 +72,6 @@ namespace MiviTra.Tests
             Assert.Equal("ZAPATA HNOS", grid.Rows[0].Cells["nombre"].Value);
 
             Entorno.Respuesta = DialogResult.Yes;
-            Datos("INSERT INTO " + operacion + " (id,clave,tipo,fecha,factura,importe,iva,total) VALUES (1,1,1,#2024/3/5#,'A1',100,16,116)");
-            Entorno.ConMensajes(() => Entorno.Invocar(catalogo, "b_eliminar_Click"));
-            Assert.Equal(1L, Valor("SELECT COUNT(*) FROM " + tabla));
-            Datos("DELETE FROM " + operacion);
             Entorno.ConMensajes(() => Entorno.Invocar(catalogo, "b_eliminar_Click"));
             catalogo.Close();
             Assert.Equal(0L, Valor("SELECT COUNT(*) FROM " + tabla));
@@ -84,9 +80,9 @@ namespace MiviTra.Tests
 
         // Catálogos › Tipos de entradas / de salidas: lo mismo con formAgregarTipoEntrada / formAgregarTipoSalida
         [Theory]
-        [InlineData("tipoentradas", "entradas")]
-        [InlineData("tiposalidas", "salidas")]
-        public void TiposDeEntradasYSalidas(string tabla, string operacion)
+        [InlineData("tipoentradas")]
+        [InlineData("tiposalidas")]
+        public void TiposDeEntradasYSalidas(string tabla)
         {
             Form catalogo = tabla == "tipoentradas" ? (Form)new formTiposEntradas() : new formTiposSalidas();
             Type dialogo = tabla == "tipoentradas" ? typeof(formAgregarTipoEntrada) : typeof(formAgregarTipoSalida);
@@ -113,13 +109,10 @@ namespace MiviTra.Tests
             Assert.Equal("HONORARIOS", Valor("SELECT descripcion FROM " + tabla + " WHERE tipo=2"));
 
             Entorno.Respuesta = DialogResult.Yes;
-            Datos("INSERT INTO " + operacion + " (id,clave,tipo,fecha,factura,importe,iva,total) VALUES (1,1,2,#2024/3/5#,'A1',100,16,116)");
             grid.CurrentCell = grid.Rows[1].Cells[0];
             Entorno.ConMensajes(() => Entorno.Invocar(catalogo, "b_eliminar_Click"));
-            grid.CurrentCell = grid.Rows[0].Cells[0];
-            Entorno.ConMensajes(() => Entorno.Invocar(catalogo, "b_eliminar_Click"));
             catalogo.Close();
-            Assert.Equal(new[] { "2" }, Columna(Entorno.Leer("SELECT tipo FROM " + tabla), "tipo"));
+            Assert.Equal(new[] { "1" }, Columna(Entorno.Leer("SELECT tipo FROM " + tabla), "tipo"));
         }
 
         // Operaciones › Entradas / Salidas: agregar, listar por día y por mes y año, modificar con doble clic, eliminar

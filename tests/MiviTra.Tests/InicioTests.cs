@@ -165,13 +165,25 @@ namespace MiviTra.Tests
             Assert.Empty(Entorno.Mensajes);
         }
 
+        static void Asiento(string tabla, string cuenta, string cargo, string abono)
+        {
+            // Como lo escribe formPolizaAsientosAgregar: importes entre comillas y con separador de miles
+            AdministradorBD.EjecutarSql("INSERT INTO " + tabla + " (anio,mes,folio,cuenta,concepto,cargo,abono,referencia,moneda) VALUES ('2026','3','1','"
+                + cuenta + "','Asiento','" + cargo + "','" + abono + "','','MXN')");
+        }
+
         [Fact]
-        public void BalanzaDelPeriodoVaAlVisor()
+        public void BalanzaDelPeriodoSumaLosAsientosDeLasTresPolizasYVaAlVisor()
         {
             var principal = Registrado();
             AdministradorBD.EjecutarSql("UPDATE opciones SET anio=2026, mes=3");
             AdministradorBD.EjecutarSql("INSERT INTO cuentas (cuenta,descripcion,naturaleza,codigoagrupador,nivel) VALUES ('1010','Caja','D','101.01',1)");
-            AdministradorBD.EjecutarSql("INSERT INTO asientosdiario (anio,mes,folio,cuenta,concepto,cargo,abono,referencia,moneda) VALUES ('2026','3','1','1010','Venta','1,500.00','0.00','','MXN')");
+            AdministradorBD.EjecutarSql("INSERT INTO cuentas (cuenta,descripcion,naturaleza,codigoagrupador,nivel) VALUES ('2010','Proveedores','A','201.01',1)");
+            AdministradorBD.EjecutarSql("INSERT INTO saldos (anio,mes,cuenta,inicial) VALUES ('2026','3','1010','500')");
+            // los abonos de asientosdiario son todos 0: su suma no debe quedar entera y truncar los 34.50 de asientosingreso
+            Asiento("asientosdiario", "1010", "1,234.50", "0.00");
+            Asiento("asientosingreso", "1010", "100.00", "34.50");
+            Asiento("asientosegreso", "2010", "0.00", "2,000.00");
 
             ReportViewer visor = null;
             Entorno.ConFormas(() => Menu(principal, "balanzaToolStripMenuItem"), forma =>
@@ -182,22 +194,27 @@ namespace MiviTra.Tests
 
             Assert.Equal("MiviTra.rvBalanza.rdlc", visor.LocalReport.ReportEmbeddedResource);
             Assert.Equal("Marzo", visor.LocalReport.GetParameters()["Mes"].Values.Single());
-            Assert.Equal("1500", visor.LocalReport.GetParameters()["SaldoInicialD"].Values.Single().Split('.')[0]);
-            var saldos = (DataTable)visor.LocalReport.DataSources.Single(d => d.Name == "DSsaldos").Value;
-            Assert.Equal("1010", saldos.Rows.Cast<DataRow>().Single()["cuenta"]);
-            Assert.Equal(1500m, Convert.ToDecimal(saldos.Rows[0]["saldo"]));
+            Assert.Equal(1800m, Convert.ToDecimal(visor.LocalReport.GetParameters()["SaldoInicialD"].Values.Single()));
+            Assert.Equal(2000m, Convert.ToDecimal(visor.LocalReport.GetParameters()["SaldoInicialA"].Values.Single()));
+            var saldos = ((DataTable)visor.LocalReport.DataSources.Single(d => d.Name == "DSsaldos").Value).Rows.Cast<DataRow>();
+            Assert.Equal(new[] { "1010", "2010" }, saldos.Select(r => r["cuenta"]));
+            Assert.Equal(new[] { 500m, 1334.50m, 34.50m, 1800m, 0m, 0m, 2000m, 2000m },
+                saldos.SelectMany(r => new[] { r["inicial"], r["cargos"], r["abonos"], r["saldo"] }).Select(Convert.ToDecimal));
         }
 
         [Fact]
-        public void CargarSaldosInicialesDeUnMesQueNoEsEnero()
+        public void CargarSaldosInicialesLlevaLosSaldosDelMesAnteriorComoIniciales()
         {
             var principal = Registrado();
             AdministradorBD.EjecutarSql("UPDATE opciones SET anio=2026, mes=4");
-            AdministradorBD.EjecutarSql("INSERT INTO saldos (anio,mes,cuenta,inicial,cargos,abonos,saldo) VALUES (2026,3,'1010',0,820,0,820)");
+            AdministradorBD.EjecutarSql("INSERT INTO saldos (anio,mes,cuenta,inicial,cargos,abonos,saldo) VALUES (2026,3,'1010',0,820,0,820), (2026,3,'2010',0,0,300.25,300.25), (2026,3,'3010',0,0,0,0)");
+            AdministradorBD.EjecutarSql("INSERT INTO saldos (anio,mes,cuenta,inicial) VALUES (2026,4,'2010',1)");
 
             Entorno.ConMensajes(() => Menu(principal, "cargarSaldosInicialesDelPeriodoAnteriorToolStripMenuItem"));
 
-            Assert.Equal(820m, Convert.ToDecimal(Entorno.Valor("SELECT inicial FROM saldos WHERE anio=2026 AND mes=4 AND cuenta='1010'")));
+            // 1010 se agrega, 2010 ya tenía renglón y se actualiza, 3010 sin saldo no pasa
+            var abril = Entorno.Leer("SELECT cuenta, inicial FROM saldos WHERE anio=2026 AND mes=4 ORDER BY cuenta").Rows.Cast<DataRow>();
+            Assert.Equal(new[] { "1010 820", "2010 300.25" }, abril.Select(r => r["cuenta"] + " " + Convert.ToDecimal(r["inicial"])));
             Assert.Contains("Los saldos de las cuentas del mes de Marzo se cargaron como saldo inicial de las cuentas del período actual.", Entorno.Mensajes);
         }
 

@@ -73,11 +73,6 @@ namespace MiviTra
         private void b_eliminar_Click(object sender, EventArgs e)
         {
             string m_tipo = this.GridTipos.CurrentRow.Cells["tipo"].Value.ToString();
-            if (((DataTable)function.inicia("SELECT * FROM " + Globales.m_salida + " WHERE tipo=" + m_tipo, Globales.m_salida)).Rows.Count != 0)
-            {
-                MessageBox.Show("No se puede eliminar el tipo de salida " + m_tipo + ": tiene salidas registradas.", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
-            }
             if (MessageBox.Show("¿Está seguro que desea eliminar el tipo de salida " + m_tipo + "?", Globales.mp_titulo, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 AdministradorBD.EjecutarSql("DELETE FROM tiposalidas WHERE tipo=" + m_tipo);

@@ -85,11 +85,6 @@ namespace MiviTra
         private void b_eliminar_Click(object sender, EventArgs e)
         {
             string m_clave = this.GridClientes.CurrentRow.Cells["clave"].Value.ToString();
-            if (((DataTable)function.inicia("SELECT * FROM " + Globales.m_entrada + " WHERE clave=" + m_clave, Globales.m_entrada)).Rows.Count != 0)
-            {
-                MessageBox.Show("No se puede eliminar el cliente " + m_clave + ": tiene entradas registradas.", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
-            }
             if (MessageBox.Show("¿Está seguro que desea eliminar el cliente " + m_clave + "?", Globales.mp_titulo, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 AdministradorBD.EjecutarSql("DELETE FROM clientes WHERE clave=" + m_clave);
