@@ -21,7 +21,8 @@ namespace System.Data.OleDb
     }
 
     // Sum(x) as Access sums a Currency column: exactly, in decimal. SQLite's own SUM adds the
-    // stored doubles, and 100.10 + 200.20 is then not 300.30.
+    // stored doubles, and 100.10 + 200.20 is then not 300.30. Mono.Data.Sqlite registers it for
+    // every connection from its attribute.
     [SqliteFunction(Name = "SUM", Arguments = 1, FuncType = FunctionType.Aggregate)]
     sealed class ExactSum : SqliteFunction
     {
@@ -45,8 +46,6 @@ namespace System.Data.OleDb
     {
         string _connectionString = "";
         internal SqliteConnection Inner;
-
-        static OleDbConnection() { SqliteFunction.RegisterFunction(typeof(ExactSum)); }
 
         public OleDbConnection() { }
         public OleDbConnection(string connectionString) { ConnectionString = connectionString; }
