@@ -44,12 +44,6 @@ namespace MiviTra.Tests
             AdministradorBD.EjecutarSql("INSERT INTO cuentas (cuenta,descripcion,naturaleza,codigoagrupador,nivel) VALUES ('" + cuenta + "','Cuenta " + cuenta + "','" + naturaleza + "','" + codigo + "'," + nivel + ")");
         }
 
-        static void Asiento(string tabla, string cuenta, string cargo, string abono)
-        {
-            AdministradorBD.EjecutarSql("INSERT INTO " + tabla + " (anio,mes,folio,cuenta,concepto,cargo,abono,referencia,moneda) VALUES ('2026','1','1','"
-                + cuenta + "','Asiento','" + cargo + "','" + abono + "','','MXN')");
-        }
-
         static long Cuantos(string tabla, string cuenta)
         {
             return Convert.ToInt64(Entorno.Valor("SELECT COUNT(*) FROM " + tabla + " WHERE cuenta='" + cuenta + "'"));
@@ -94,10 +88,10 @@ namespace MiviTra.Tests
             Entorno.NuevaEmpresa();
             Cuenta("1020", "D", "102", 1);
             Cuenta("2010", "A", "201", 1);
-            Asiento("asientosdiario", "1020", "100.00", "0.00");
-            Asiento("asientosingreso", "1020", "50.00", "0.00");
-            Asiento("asientosegreso", "1020", "0.00", "20.00");
-            Asiento("asientosegreso", "2010", "20.00", "0.00");
+            Entorno.Asiento("1", "asientosdiario", "1020", "100.00", "0.00");
+            Entorno.Asiento("1", "asientosingreso", "1020", "50.00", "0.00");
+            Entorno.Asiento("1", "asientosegreso", "1020", "0.00", "20.00");
+            Entorno.Asiento("1", "asientosegreso", "2010", "20.00", "0.00");
             AdministradorBD.EjecutarSql("INSERT INTO saldos (anio,mes,cuenta,inicial) VALUES (2025,12,'1020',10)");
             AdministradorBD.EjecutarSql("INSERT INTO saldos (anio,mes,cuenta,inicial) VALUES (2026,1,'1020',10)");
             var forma = new formCambiarCuenta();
@@ -126,7 +120,7 @@ namespace MiviTra.Tests
             Entorno.NuevaEmpresa();
             Cuenta("1020", "D", "102", 1);
             Cuenta("1030", "D", "102", 1);
-            Asiento("asientosdiario", "1020", "100.00", "0.00");
+            Entorno.Asiento("1", "asientosdiario", "1020", "100.00", "0.00");
             var forma = new formCambiarCuenta();
             forma.Show();
             Entorno.Control<TextBox>(forma, "t_cuentaactual").Text = "1020";
@@ -243,8 +237,8 @@ namespace MiviTra.Tests
             Cuenta("1020", "D", "102", 1);
             Cuenta("2010", "A", "201", 1);
             AdministradorBD.EjecutarSql("INSERT INTO saldos (anio,mes,cuenta,inicial) VALUES (2026,1,'1020',1000)");
-            Asiento("asientosingreso", "1020", "1,234.50", "0.00");
-            Asiento("asientosegreso", "2010", "0.00", "500.00");
+            Entorno.Asiento("1", "asientosingreso", "1020", "1,234.50", "0.00");
+            Entorno.Asiento("1", "asientosegreso", "2010", "0.00", "500.00");
 
             string destino = Exportar("balanza", 1);
 

@@ -48,6 +48,13 @@ namespace MiviTra.Tests
             }
         }
 
+        // Un asiento de 2026 como lo escribe formPolizaAsientosAgregar: importes entre comillas y con separador de miles
+        public static void Asiento(string mes, string tabla, string cuenta, string cargo, string abono)
+        {
+            AdministradorBD.EjecutarSql("INSERT INTO " + tabla + " (anio,mes,folio,cuenta,concepto,cargo,abono,referencia,moneda) VALUES ('2026','" + mes + "','1','"
+                + cuenta + "','Asiento','" + cargo + "','" + abono + "','','MXN')");
+        }
+
         public static object Valor(string sql, string archivo = null)
         {
             DataTable tabla = Leer(sql, archivo);

@@ -165,13 +165,6 @@ namespace MiviTra.Tests
             Assert.Empty(Entorno.Mensajes);
         }
 
-        static void Asiento(string tabla, string cuenta, string cargo, string abono)
-        {
-            // Como lo escribe formPolizaAsientosAgregar: importes entre comillas y con separador de miles
-            AdministradorBD.EjecutarSql("INSERT INTO " + tabla + " (anio,mes,folio,cuenta,concepto,cargo,abono,referencia,moneda) VALUES ('2026','3','1','"
-                + cuenta + "','Asiento','" + cargo + "','" + abono + "','','MXN')");
-        }
-
         [Fact]
         public void BalanzaDelPeriodoSumaLosAsientosDeLasTresPolizasYVaAlVisor()
         {
@@ -181,9 +174,9 @@ namespace MiviTra.Tests
             AdministradorBD.EjecutarSql("INSERT INTO cuentas (cuenta,descripcion,naturaleza,codigoagrupador,nivel) VALUES ('2010','Proveedores','A','201.01',1)");
             AdministradorBD.EjecutarSql("INSERT INTO saldos (anio,mes,cuenta,inicial) VALUES ('2026','3','1010','500')");
             // los abonos de asientosdiario son todos 0: su suma no debe quedar entera y truncar los 34.50 de asientosingreso
-            Asiento("asientosdiario", "1010", "1,234.50", "0.00");
-            Asiento("asientosingreso", "1010", "100.00", "34.50");
-            Asiento("asientosegreso", "2010", "0.00", "2,000.00");
+            Entorno.Asiento("3", "asientosdiario", "1010", "1,234.50", "0.00");
+            Entorno.Asiento("3", "asientosingreso", "1010", "100.00", "34.50");
+            Entorno.Asiento("3", "asientosegreso", "2010", "0.00", "2,000.00");
 
             ReportViewer visor = null;
             Entorno.ConFormas(() => Menu(principal, "balanzaToolStripMenuItem"), forma =>
