@@ -106,7 +106,8 @@ namespace MiviTra
             }
             catch (Exception ex)
             {
-                transaccion.Rollback();
+                if (transaccion != null)
+                    transaccion.Rollback();
                 MessageBox.Show("Error: " + ex.Message, Globales.mp_titulo);
                 if (conexion != null)
                     conexion.Close();
@@ -246,7 +247,8 @@ namespace MiviTra
            }
            catch (Exception ex)
            {
-               transaccion.Rollback();
+               if (transaccion != null)
+                   transaccion.Rollback();
                MessageBox.Show("Error: " + ex.Message, Globales.mp_titulo);
                if (conexion != null)
                    conexion.Close();

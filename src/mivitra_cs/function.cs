@@ -51,7 +51,7 @@ namespace MiviTra
                     int rRegistros = 0;
                     for (rRegistros = 0; rRegistros < vl_resultado.Rows.Count; rRegistros++)
                     {
-                        rt1.Text += "<BCE:Ctas NumCta=\"" + FormatoCadenaSQL(vl_resultado.Rows[rRegistros]["cuenta"].ToString()) + "\" SaldoIni=\"" + Convert.ToDecimal(vl_resultado.Rows[rRegistros]["inicial"].ToString()).ToString("########0.00") + "\" Debe=\"" + Convert.ToDecimal(vl_resultado.Rows[rRegistros]["cargos"].ToString()).ToString("########0.00") + "\" Haber=\"" + Convert.ToDecimal(vl_resultado.Rows[rRegistros]["abonos"].ToString()).ToString("########0.00") +"\" SaldoFin=\"" + Convert.ToDecimal(vl_resultado.Rows[rRegistros]["saldo"].ToString()).ToString("########0.00") + "\" />\n";
+                        rt1.Text += "<BCE:Ctas NumCta=\"" + FormatoCadenaXML(vl_resultado.Rows[rRegistros]["cuenta"].ToString()) + "\" SaldoIni=\"" + Convert.ToDecimal(vl_resultado.Rows[rRegistros]["inicial"].ToString()).ToString("########0.00") + "\" Debe=\"" + Convert.ToDecimal(vl_resultado.Rows[rRegistros]["cargos"].ToString()).ToString("########0.00") + "\" Haber=\"" + Convert.ToDecimal(vl_resultado.Rows[rRegistros]["abonos"].ToString()).ToString("########0.00") +"\" SaldoFin=\"" + Convert.ToDecimal(vl_resultado.Rows[rRegistros]["saldo"].ToString()).ToString("########0.00") + "\" />\n";
                     }
                     rt1.Text += "\n</BCE:Balanza>";
                     //Generamos el XML  
@@ -591,7 +591,7 @@ namespace MiviTra
             {
                 try
                 {
-                    if ((Convert.ToInt64(TextBoxRecibido.Text) < Globales.m_MinEnteroLong) || (Convert.ToInt64(TextBoxRecibido.Text) > Globales.m_MinEnteroLong))
+                    if ((Convert.ToInt64(TextBoxRecibido.Text) < Globales.m_MinEnteroLong) || (Convert.ToInt64(TextBoxRecibido.Text) > Globales.m_MaxEnteroLong))
                     {
                         TextBoxRecibido.Text = "0";
                         MessageBox.Show("El valor ingresado sobrepasa los límites establecidos.", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -845,7 +845,7 @@ namespace MiviTra
             ano2 = Convert.ToInt32(m_fecha2.Substring(0, 4));
             mes2 = Convert.ToInt32(m_fecha2.Substring(4, 2));
 
-            if (ano2 > ano1) { mt = ((ano2 - ano1) * (mes2 + mes1)) - 11; }
+            if (ano2 > ano1) { mt = ((ano2 - ano1) * 12) + (mes2 - mes1) + 1; }
             else { mt = (mes2 - mes1) + 1; }
             return mt;
         }
@@ -1025,7 +1025,7 @@ namespace MiviTra
         // CODIFICACIÓN Y DECODIFICACIÓN DEL CODIGO DE CAJA
         public static string CodificaCajon(string texto)
         {
-            string temporal = "";
+            string temporal = texto;
 
             //Corta el texto en 3 caracteres por la izquierda
             if (texto.Length != 3)
@@ -1049,7 +1049,8 @@ namespace MiviTra
         public static string DecodificaCajon(string texto)
         {
             string temporal = "";
-            temporal = texto.Substring(0, texto.IndexOf(" "));
+            if (texto.IndexOf(" ") >= 0) { temporal = texto.Substring(0, texto.IndexOf(" ")); }
+            else { temporal = texto; }
             return temporal;
         }
         public static string guardaportapapeles(string codigo, string descripcion, string cantidad, string descuento, string importe, string precio_lista, string caducidad, string costo_promedio, string iva)
@@ -1227,8 +1228,8 @@ namespace MiviTra
         //Devuelve en verdadero si existe el dato que se le pase en la variable select
         public static bool existe2(string select)
         {
-            System.Data.DataTable ctb = (System.Data.DataTable)function.inicia2(select, "existe");
-            if (ctb.Rows.Count > 0)
+            System.Data.DataTable ctb = function.inicia2(select, "existe") as System.Data.DataTable;
+            if (ctb != null && ctb.Rows.Count > 0)
             { return true; }
             else
             { return false; }
@@ -1604,6 +1605,7 @@ namespace MiviTra
                 MessageBox.Show(robot.Message.ToString());
                 return false;
             }
+            finally { conn.Close(); }
         }
 
         public static void ejecuta(string m_cadena)
@@ -1621,8 +1623,8 @@ namespace MiviTra
             OleDbCommand cmd = new OleDbCommand();
             cmd.Connection = conn;
             cmd.CommandText = m_cadena;
-            cmd.ExecuteNonQuery();
-            conn.Close();
+            try { cmd.ExecuteNonQuery(); }
+            finally { conn.Close(); }
         }
 
         public static void ejecuta3(string m_cadena)
@@ -1636,8 +1638,8 @@ namespace MiviTra
             OleDbCommand cmd = new OleDbCommand();
             cmd.Connection = conn;
             cmd.CommandText = m_cadena;
-            cmd.ExecuteNonQuery();
-            conn.Close();
+            try { cmd.ExecuteNonQuery(); }
+            finally { conn.Close(); }
         }
         
         public static void ejecutaconimagen(string m_cadena, byte[] m_imagen)
@@ -1653,8 +1655,8 @@ namespace MiviTra
             cmd.Parameters.Add(param);
             cmd.Connection = conn;
             cmd.CommandText = m_cadena;
-            cmd.ExecuteNonQuery();
-            conn.Close();
+            try { cmd.ExecuteNonQuery(); }
+            finally { conn.Close(); }
         }
         
         public static string cambia_formato(string m_cadena)
@@ -1764,7 +1766,7 @@ namespace MiviTra
             int calmesp = Convert.ToInt16(vlfec_p[1]);
 
             int cldia = Convert.ToInt16(vlfec_n[2]) * (-1);
-            int cldiap = Convert.ToInt16(vlfec_p[2]) - Convert.ToInt16(arrdiasMes[calmesp - 1]);
+            int cldiap = Convert.ToInt16(vlfec_p[2]) - DateTime.DaysInMonth(Convert.ToInt16(vlfec_p[0]), calmesp);
 
             int calano = Convert.ToInt16(vlfec_n[0]);
             int calanop = Convert.ToInt16(vlfec_p[0]);
@@ -1837,9 +1839,6 @@ namespace MiviTra
             {
                 int calmes = Convert.ToInt16(vlfec_n[1].ToString());
                 int calano = Convert.ToInt16(vlfec_n[0].ToString());
-
-                if (calmes == 12)
-                    ctmeses++;
 
                 bool bandera = true;
                 while (bandera)

@@ -184,6 +184,19 @@ namespace MiviTra.Tests
                 }));
                 Assert.Equal(1, Cuentas("1010"));
                 Assert.Equal(0, Cuentas("2010"));
+
+                // Un respaldo cortado a la mitad no se restaura y deja los datos actuales como estaban
+                byte[] contenido = File.ReadAllBytes(zip);
+                File.WriteAllBytes(zip, contenido.Take(contenido.Length / 2).ToArray());
+                Entorno.Mensajes.Clear();
+                restauracion = new formRestauracion();
+                Assert.NotEqual(DialogResult.OK, Dialogo(restauracion, () =>
+                {
+                    Entorno.Control<TextBox>(restauracion, "t_archivo").Text = zip;
+                    Clic(restauracion, "b_aceptar");
+                }));
+                Assert.Contains(Entorno.Mensajes, m => m.StartsWith("Error: "));
+                Assert.Equal(1, Entorno.Leer("SELECT * FROM cuentas WHERE cuenta='1010'").Rows.Count);
             }
             finally
             {

@@ -63,7 +63,7 @@ namespace MiviTra
 
         private void b_aceptar_Click(object sender, EventArgs e)
         {
-            if (this.t_nombre.Text.Trim() == "" || this.t_rfc.Text.Trim() == "" || this.t_nivel1.Text == "" || this.t_nivel2.Text == "")
+            if (this.t_nombre.Text.Trim() == "" || this.t_rfc.Text.Trim() == "" || !int.TryParse(this.t_nivel1.Text, out _) || !int.TryParse(this.t_nivel2.Text, out _))
             {
                 MessageBox.Show("Error: debe especificar todos los campos", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;

@@ -44,18 +44,20 @@ namespace MiviTra
                 return;
             }
             bool m_restaurado = false;
+            ZipInputStream s = null;
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                ZipInputStream s = new ZipInputStream(File.OpenRead(this.t_archivo.Text));
+                s = new ZipInputStream(File.OpenRead(this.t_archivo.Text));
                 ZipEntry entry;
                 while ((entry = s.GetNextEntry()) != null)
                 {
                     if (entry.Name == "mivitra.accdb")
                     {
-                        FileStream fs = File.Create(Globales.DirectorioActual + "\\mivitra.accdb");
-                        s.CopyTo(fs);
-                        fs.Close();
+                        //se descomprime completo antes de reemplazar la base de datos actual
+                        MemoryStream ms = new MemoryStream();
+                        s.CopyTo(ms);
+                        File.WriteAllBytes(Globales.DirectorioActual + "\\mivitra.accdb", ms.ToArray());
                         m_restaurado = true;
                     }
                 }
@@ -65,6 +67,8 @@ namespace MiviTra
             catch (Exception ex)
             {
                 Cursor.Current = Cursors.Default;
+                if (s != null)
+                    s.Close();
                 MessageBox.Show("Error: " + ex.Message, Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
