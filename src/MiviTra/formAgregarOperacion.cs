@@ -244,6 +244,11 @@ namespace MiviTra
                     }
                 }
             }
+            if (!m_retorno && (t_importe.Text == "" || t_iva.Text == ""))
+            {
+                MessageBox.Show("Error: debe especificar el importe y el IVA", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                m_retorno = true;
+            }
             return m_retorno;
         }
 
@@ -385,7 +390,7 @@ namespace MiviTra
         {
             if (t_clave.Text != "")
             {
-                if (Convert.ToDouble(t_clave.Text) < Globales.m_MinEnteroLong || Convert.ToDouble(t_clave.Text) > Globales.m_MaxEnteroLong)
+                if (!function.isDouble(t_clave.Text) || Convert.ToDouble(t_clave.Text) < Globales.m_MinEnteroLong || Convert.ToDouble(t_clave.Text) > Globales.m_MaxEnteroLong)
                     t_clave.Text = "";
             }
 
@@ -450,7 +455,7 @@ namespace MiviTra
         {
             if (t_tipo.Text != "")
             {
-                if (Convert.ToInt32(t_tipo.Text) < Globales.m_MinEnteroLong || Convert.ToInt32(t_tipo.Text) > Globales.m_MaxEnteroLong)
+                if (!function.isDouble(t_tipo.Text) || Convert.ToDouble(t_tipo.Text) < Globales.m_MinEnteroLong || Convert.ToDouble(t_tipo.Text) > Globales.m_MaxEnteroLong)
                     t_tipo.Text = "";
             }
 

@@ -170,8 +170,8 @@ namespace MiviTra
                     textArray1[11] = EnteroSql(this.t_tipoini.Text);
                     textArray1[12] = ")";
                     m_sql = string.Concat(textArray1);
-                    m_sql = this.CadenaSqlAnios(this.CadenaSqlMeses(m_sql));
                 }
+                m_sql = this.CadenaSqlAnios(this.CadenaSqlMeses(m_sql));
                 this.CrearReporteDet(m_sql);
             }
             if (this.rb_concentrado.Checked && this.ValidarDatosConcentrado())
@@ -193,9 +193,9 @@ namespace MiviTra
                 {
                     textArray1 = new string[] { "SELECT ", this.m_tablatipo, ".tipo, descripcion, fecha, importe, iva, total FROM ", this.m_tablatipo, " INNER JOIN ", this.m_operacion, " ON ", this.m_tablatipo, ".tipo = ", this.m_operacion, ".tipo WHERE (", this.m_operacion, ".tipo>=", EnteroSql(this.t_tipoini.Text), " AND ", this.m_operacion, ".tipo<=", EnteroSql(this.t_tipofin.Text), ")" };
                     m_sql = string.Concat(textArray1);
-                    m_sql = this.CadenaSqlAnios(this.CadenaSqlMeses(m_sql));
-                    m_sql = "SELECT tipo, descripcion, importe, iva, total FROM (" + m_sql + ")";
                 }
+                m_sql = this.CadenaSqlAnios(this.CadenaSqlMeses(m_sql));
+                m_sql = "SELECT tipo, descripcion, importe, iva, total FROM (" + m_sql + ")";
                 this.CrearReporteCon(m_sql);
             }
         }
@@ -222,6 +222,11 @@ namespace MiviTra
             {
                 textArray1 = new string[] { "SELECT * FROM (", m_subsql, ") WHERE Month(fecha)>=", this.t_mesini.SelectedIndex.ToString(), " AND Month(fecha)<=", this.t_mesfin.SelectedIndex.ToString() };
                 str = string.Concat(textArray1);
+            }
+            if ((this.t_mesini.Text != "TODOS") && (this.t_mesfin.Text != "TODOS") && (this.t_anioini.Text != "TODOS") && (this.t_aniofin.Text != "TODOS"))
+            {
+                str = "SELECT * FROM (" + m_subsql + ") WHERE Year(fecha)*12+Month(fecha)>=" + (Convert.ToInt32(this.t_anioini.Text) * 12 + this.t_mesini.SelectedIndex).ToString() +
+                    " AND Year(fecha)*12+Month(fecha)<=" + (Convert.ToInt32(this.t_aniofin.Text) * 12 + this.t_mesfin.SelectedIndex).ToString();
             }
             return str;
         }
@@ -281,7 +286,7 @@ namespace MiviTra
             bool flag = false;
             if (this.t_anioini.SelectedIndex >= this.t_aniofin.SelectedIndex)
             {
-                if (this.t_mesini.SelectedIndex <= this.t_mesfin.SelectedIndex)
+                if ((this.t_anioini.SelectedIndex > this.t_aniofin.SelectedIndex) || (this.t_mesini.SelectedIndex <= this.t_mesfin.SelectedIndex))
                 {
                     return true;
                 }
@@ -316,6 +321,7 @@ namespace MiviTra
             report.m_parametros[5] = new Microsoft.Reporting.WinForms.ReportParameter("MesFinal", this.t_mesfin.Text + " / " + this.t_aniofin.Text);
             report.m_parametros[6] = new Microsoft.Reporting.WinForms.ReportParameter("Carpeta", Globales.m_paramcarpeta);
             report.ShowDialog();
+            report.Dispose();
         }
 
         private void CrearReporteCon(string m_sql)
@@ -345,6 +351,7 @@ namespace MiviTra
             report.m_parametros[7] = new Microsoft.Reporting.WinForms.ReportParameter("MesFinal", this.t_mesfin.Text + " / " + this.t_aniofin.Text);
             report.m_parametros[8] = new Microsoft.Reporting.WinForms.ReportParameter("Carpeta", Globales.m_paramcarpeta);
             report.ShowDialog();
+            report.Dispose();
         }
 
         private void b_cancelar_Click(object sender, EventArgs e)
@@ -402,7 +409,7 @@ namespace MiviTra
 
         private void t_tipoini_Leave(object sender, EventArgs e)
         {
-            if ((this.t_tipoini.Text != "") && ((Convert.ToInt32(this.t_tipoini.Text) < Globales.m_MinEnteroLong) || (Convert.ToInt32(this.t_tipoini.Text) > Globales.m_MaxEnteroLong)))
+            if ((this.t_tipoini.Text != "") && (!function.isDouble(this.t_tipoini.Text) || (Convert.ToDouble(this.t_tipoini.Text) < Globales.m_MinEnteroLong) || (Convert.ToDouble(this.t_tipoini.Text) > Globales.m_MaxEnteroLong)))
             {
                 this.t_tipoini.Text = "";
             }
@@ -440,7 +447,7 @@ namespace MiviTra
 
         private void t_tipofin_Leave(object sender, EventArgs e)
         {
-            if ((this.t_tipofin.Text != "") && ((Convert.ToInt32(this.t_tipofin.Text) < Globales.m_MinEnteroLong) || (Convert.ToInt32(this.t_tipofin.Text) > Globales.m_MaxEnteroLong)))
+            if ((this.t_tipofin.Text != "") && (!function.isDouble(this.t_tipofin.Text) || (Convert.ToDouble(this.t_tipofin.Text) < Globales.m_MinEnteroLong) || (Convert.ToDouble(this.t_tipofin.Text) > Globales.m_MaxEnteroLong)))
             {
                 this.t_tipofin.Text = "";
             }

@@ -93,6 +93,11 @@ namespace MiviTra
             {
                 return "SELECT * FROM (" + m_subsql + ") WHERE Month(fecha)>=" + this.t_mesini.SelectedIndex.ToString();
             }
+            if (this.t_anioini.Text != "TODOS" && this.t_aniofin.Text != "TODOS")
+            {
+                return "SELECT * FROM (" + m_subsql + ") WHERE Year(fecha)*12+Month(fecha)>=" + (Convert.ToInt32(this.t_anioini.Text) * 12 + this.t_mesini.SelectedIndex).ToString() +
+                    " AND Year(fecha)*12+Month(fecha)<=" + (Convert.ToInt32(this.t_aniofin.Text) * 12 + this.t_mesfin.SelectedIndex).ToString();
+            }
             return "SELECT * FROM (" + m_subsql + ") WHERE Month(fecha)>=" + this.t_mesini.SelectedIndex.ToString() + " AND Month(fecha)<=" + this.t_mesfin.SelectedIndex.ToString();
         }
 
@@ -120,7 +125,7 @@ namespace MiviTra
                 MessageBox.Show("El año inicial no puede ser mayor al año final", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
-            if (this.t_mesini.SelectedIndex > this.t_mesfin.SelectedIndex)
+            if (this.t_anioini.SelectedIndex == this.t_aniofin.SelectedIndex && this.t_mesini.SelectedIndex > this.t_mesfin.SelectedIndex)
             {
                 MessageBox.Show("El mes inicial no puede ser mayor al mes final", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
@@ -151,6 +156,7 @@ namespace MiviTra
             report.m_parametros[4] = new Microsoft.Reporting.WinForms.ReportParameter("MesFinal", this.t_mesfin.Text + " / " + this.t_aniofin.Text);
             report.m_parametros[5] = new Microsoft.Reporting.WinForms.ReportParameter("Carpeta", Globales.m_paramcarpeta);
             report.ShowDialog();
+            report.Dispose();
         }
 
         private void CrearReporteResultados()
@@ -182,6 +188,7 @@ namespace MiviTra
             report.m_parametros[3] = new Microsoft.Reporting.WinForms.ReportParameter("MesFinal", this.t_mesfin.Text + " / " + this.t_aniofin.Text);
             report.m_parametros[4] = new Microsoft.Reporting.WinForms.ReportParameter("Carpeta", Globales.m_paramcarpeta);
             report.ShowDialog();
+            report.Dispose();
         }
 
         private void SumarMeses(DataTable m_resultados, string m_tabla, string m_columna)

@@ -249,7 +249,7 @@ namespace MiviTra
                     {
                         formAgregarOperacion.m_fechaactual = string.Concat(new string[]
                         {
-                            DateTime.Today.Day.ToString(),
+                            Math.Min(DateTime.Today.Day, DateTime.DaysInMonth(Convert.ToInt32(this.t_anio.Text), DateTime.Today.Month)).ToString(),
                             "/",
                             DateTime.Today.Month.ToString(),
                             "/",
@@ -260,7 +260,7 @@ namespace MiviTra
                     {
                         formAgregarOperacion.m_fechaactual = string.Concat(new string[]
                         {
-                            DateTime.Today.Day.ToString(),
+                            Math.Min(DateTime.Today.Day, DateTime.DaysInMonth(DateTime.Today.Year, this.t_mes.SelectedIndex)).ToString(),
                             "/",
                             this.t_mes.SelectedIndex.ToString(),
                             "/",
@@ -271,7 +271,7 @@ namespace MiviTra
                     {
                         formAgregarOperacion.m_fechaactual = string.Concat(new string[]
                         {
-                            DateTime.Today.Day.ToString(),
+                            Math.Min(DateTime.Today.Day, DateTime.DaysInMonth(Convert.ToInt32(this.t_anio.Text), this.t_mes.SelectedIndex)).ToString(),
                             "/",
                             this.t_mes.SelectedIndex.ToString(),
                             "/",
@@ -285,6 +285,7 @@ namespace MiviTra
             {
                 this.ListaOpFecha(ref this.GridOperacionFecha);
                 this.ListaOpMes(ref this.GridOperacionMes);
+                this.tabControl1_SelectedIndexChanged(sender, e);
             }
         }
 
@@ -322,6 +323,7 @@ namespace MiviTra
             {
                 this.ListaOpFecha(ref this.GridOperacionFecha);
                 this.ListaOpMes(ref this.GridOperacionMes);
+                this.tabControl1_SelectedIndexChanged(sender, e);
             }
         }
 

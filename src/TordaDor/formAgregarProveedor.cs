@@ -305,7 +305,7 @@ namespace MiviTra
         {
             if (t_clave.Text != "")
             {
-                if ((Convert.ToDouble(t_clave.Text) < Globales.m_MinEnteroLong) ||
+                if (!MiviTra.function.isDouble(t_clave.Text) || (Convert.ToDouble(t_clave.Text) < Globales.m_MinEnteroLong) ||
                      (Convert.ToDouble(t_clave.Text) > Globales.m_MaxEnteroLong))
                     t_clave.Text = "";
             }

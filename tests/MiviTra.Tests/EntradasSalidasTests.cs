@@ -32,7 +32,8 @@ namespace MiviTra.Tests
         static DataTable Reporte(Form forma, out ReportViewer visor)
         {
             ReportViewer abierto = null;
-            Entorno.ConForma<formVisorReporte>(() => Entorno.Invocar(forma, "b_aceptar_Click"), v => abierto = v.reportViewer1);
+            // El visor se saca de su forma, que se libera al cerrarse
+            Entorno.ConForma<formVisorReporte>(() => Entorno.Invocar(forma, "b_aceptar_Click"), v => v.Controls.Remove(abierto = v.reportViewer1));
             Assert.NotNull(abierto);
             Assert.Empty(abierto.Controls.Find("error", true));
             visor = abierto;
@@ -165,6 +166,7 @@ namespace MiviTra.Tests
             });
             Assert.Equal(1L, Valor("SELECT COUNT(*) FROM " + operacion + " WHERE id=1 AND importe=2000 AND total=2160 AND fecha='" + fecha.AddDays(1).ToString("yyyy-MM-dd HH:mm:ss") + "'"));
             Assert.Equal(0, dia.Rows.Count);
+            Assert.False(Entorno.Control<Button>(forma, "b_modificar").Enabled);
 
             Entorno.Control<DateTimePicker>(forma, "tp_fechaoperacion").Value = fecha.AddDays(1);
             dia.CurrentCell = dia.Rows[0].Cells[0];
@@ -172,6 +174,29 @@ namespace MiviTra.Tests
             forma.Close();
             Assert.Equal(0L, Valor("SELECT COUNT(*) FROM " + operacion));
             Assert.Equal(0, dia.Rows.Count);
+        }
+
+        // Un importe fuera de rango, que la forma borra, no se guarda; una clave pegada que no es número se borra
+        [Fact]
+        public void ImporteBorradoYClavePegadaNoTumbanLasFormas()
+        {
+            Datos("INSERT INTO clientes (clave,nombre,rfc) VALUES (1,'ZAPATA HERMANOS','ZAP010101AAA')", "INSERT INTO tipoentradas (tipo,descripcion) VALUES (1,'VENTAS')");
+            var operacion = new formAgregarOperacion { m_operacion = Globales.m_entrada, m_funcion = Globales.m_agregar, m_fechaactual = "05/03/" + Anterior };
+            operacion.Show();
+            Texto(operacion, "t_factura", "A-100");
+            Texto(operacion, "t_importe", "999999999");
+            Entorno.Invocar(operacion, "t_importe_Leave");
+            Entorno.ConMensajes(() => Entorno.Invocar(operacion, "b_aceptar_Click"));
+            operacion.Close();
+            Assert.Equal(new[] { "Error: debe especificar el importe y el IVA" }, Entorno.Mensajes);
+            Assert.Equal(0L, Valor("SELECT COUNT(*) FROM entradas"));
+
+            var proveedor = new formAgregarProveedor { m_funcion = Globales.m_agregar };
+            proveedor.Show();
+            Texto(proveedor, "t_clave", "uno");
+            Entorno.Invocar(proveedor, "t_clave_Leave");
+            proveedor.Close();
+            Assert.Equal("", Texto(proveedor, "t_clave"));
         }
 
         static void Operaciones()
@@ -234,6 +259,38 @@ namespace MiviTra.Tests
             Assert.Equal(new[] { "Mar " + Anterior, "Abr " + Anterior, "May " + Anterior }, Columna(resultados, "nombremes"));
             Assert.Equal(new[] { 200m, 350m, 0m }, resultados.Rows.Cast<DataRow>().Select(r => (decimal)r["entradas"]));
             Assert.Equal(new[] { 120m, 350m, -40m }, resultados.Rows.Cast<DataRow>().Select(r => (decimal)r["diferencia"]));
+        }
+
+        // Reportes de noviembre del año anterior a enero: el período sigue de un año al otro, también con la clave o el tipo vacíos
+        [Fact]
+        public void ReportesDeUnPeriodoQueCruzaElAnio()
+        {
+            Operaciones();
+            Datos("INSERT INTO entradas (id,clave,tipo,fecha,factura,importe,iva,total) VALUES (5,1,2,#" + Anterior + "/11/3#,'A5',10,1.6,11.6), (6,2,1,#" + (Anterior + 1) + "/1/15#,'A6',20,3.2,23.2)");
+            var reportes = new List<Tuple<Form, string, string[]>>
+            {
+                Tuple.Create((Form)new formRepPeriodo { m_operacion = Globales.m_entrada, m_tablatipo = "tipoentradas", m_tablanombre = Globales.m_clientes }, "factura", new[] { "A5", "A6" }),
+                Tuple.Create((Form)new formRepMejores { m_nombres = Globales.m_clientes }, "clave", new[] { "1", "2" }),
+                Tuple.Create((Form)new formRepOperacionNombre { m_operacion = Globales.m_entrada, m_tablanombre = Globales.m_clientes }, "factura", new[] { "A5", "A6" }),
+                Tuple.Create((Form)new formRepOperacionNombre { m_operacion = Globales.m_entrada, m_tablanombre = Globales.m_clientes }, "clave", new[] { "1", "2" }),
+                Tuple.Create((Form)new formRepOperacionTipo { m_operacion = Globales.m_entrada, m_tablatipo = "tipoentradas", m_tablanombre = Globales.m_clientes }, "factura", new[] { "A5", "A6" }),
+                Tuple.Create((Form)new formRepOperacionTipo { m_operacion = Globales.m_entrada, m_tablatipo = "tipoentradas", m_tablanombre = Globales.m_clientes }, "tipo", new[] { "1", "2" })
+            };
+            foreach (var reporte in reportes)
+            {
+                Form forma = reporte.Item1;
+                forma.Show();
+                if (reporte.Item2 != "factura" && !(forma is formRepMejores)) Entorno.Control<RadioButton>(forma, "rb_concentrado").Checked = true;
+                if (forma is formRepOperacionNombre) Texto(forma, "t_claveini", "");
+                if (forma is formRepOperacionTipo) Texto(forma, "t_tipoini", "");
+                Entorno.Control<ComboBox>(forma, "t_anioini").SelectedIndex = 2;
+                Entorno.Control<ComboBox>(forma, "t_mesini").SelectedIndex = 11;
+                Entorno.Control<ComboBox>(forma, "t_mesfin").SelectedIndex = 1;
+                DataTable tabla = Reporte(forma, out ReportViewer visor);
+                forma.Close();
+                Assert.Equal(reporte.Item3, Columna(tabla, reporte.Item2).OrderBy(v => v));
+                Assert.False(tabla.Columns.Contains("fecha") && reporte.Item2 != "factura");
+            }
         }
 
         // Reportes › Gráficos › Importe anual: el importe de cada mes del año elegido

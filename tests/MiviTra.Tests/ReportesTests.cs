@@ -32,11 +32,11 @@ namespace MiviTra.Tests
             }
         }
 
-        // El visor de reportes que abre la acción, ya cerrado
+        // El visor de reportes que abre la acción, ya cerrado; se saca de su forma, que se libera al cerrarse
         static ReportViewer Visor(Action accion)
         {
             ReportViewer visor = null;
-            Entorno.ConForma<formVisorReporte>(accion, v => visor = v.reportViewer1);
+            Entorno.ConForma<formVisorReporte>(accion, v => v.Controls.Remove(visor = v.reportViewer1));
             Assert.NotNull(visor);
             return visor;
         }

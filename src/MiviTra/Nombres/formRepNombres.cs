@@ -140,6 +140,7 @@ namespace MiviTra
                 f.m_parametros[1] = new Microsoft.Reporting.WinForms.ReportParameter("Reporte", "Proveedores");
             f.m_parametros[2] = new Microsoft.Reporting.WinForms.ReportParameter("Carpeta", Globales.m_paramcarpeta);
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void b_cancelar_Click(object sender, EventArgs e)
@@ -161,7 +162,7 @@ namespace MiviTra
         {
             if (t_claveini.Text != "")
             {
-                if (Convert.ToDouble(t_claveini.Text) < Globales.m_MinEnteroLong 
+                if (!function.isDouble(t_claveini.Text) || Convert.ToDouble(t_claveini.Text) < Globales.m_MinEnteroLong 
                     || Convert.ToDouble(t_claveini.Text) > Globales.m_MaxEnteroLong)
                     t_claveini.Text = "";
             }
@@ -212,7 +213,7 @@ namespace MiviTra
         {
             if (t_clavefin.Text != "")
             {
-                if (Convert.ToDouble(t_clavefin.Text) < Globales.m_MinEnteroLong 
+                if (!function.isDouble(t_clavefin.Text) || Convert.ToDouble(t_clavefin.Text) < Globales.m_MinEnteroLong 
                     || Convert.ToDouble(t_clavefin.Text) > Globales.m_MaxEnteroLong)
                     t_clavefin.Text = "";
             }
@@ -243,8 +244,9 @@ namespace MiviTra
                 {
                     MessageBox.Show("Error: no existe un registro con la clave indicada", Globales.mp_titulo,
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    int m_posicion = t_nombrefin.SelectedIndex;
                     t_nombrefin.SelectedIndex = -1;
-                    t_nombrefin.SelectedIndex = 0;
+                    t_nombrefin.SelectedIndex = m_posicion;
                     t_clavefin.Focus();
                 }
             }

@@ -113,6 +113,7 @@ namespace MiviTra
                 f.m_parametros[1] = new Microsoft.Reporting.WinForms.ReportParameter("Reporte", "Tipos de salidas");
             f.m_parametros[2] = new Microsoft.Reporting.WinForms.ReportParameter("Carpeta", Globales.m_paramcarpeta);
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void b_cancelar_Click(object sender, EventArgs e)

@@ -56,7 +56,8 @@ namespace MiviTra
         private void b_aceptar_Click(object sender, EventArgs e)
         {
             string m_sql;
-            if (ValidarFechas() && m_nombres == Globales.m_clientes)
+            if (!ValidarFechas()) return;
+            if (m_nombres == Globales.m_clientes)
             {
                 if (t_totalregistros.Text == "")
                     m_sql = "SELECT ";
@@ -70,7 +71,7 @@ namespace MiviTra
                 m_sql += " GROUP BY entradas.clave, nombre,rfc,curp,direccion,localidad,estado ORDER BY Sum(total) DESC";
                 CrearReporteOp(m_sql);
             }
-            if (ValidarFechas() && m_nombres == Globales.m_proveedores)
+            if (m_nombres == Globales.m_proveedores)
             {
                 if (t_totalregistros.Text == "")
                     m_sql = "SELECT ";
@@ -110,6 +111,8 @@ namespace MiviTra
                 { m_sql = m_sql + " WHERE Month(fecha)>=" + t_mesini.SelectedIndex; }
                 if (t_mesini.Text != "TODOS" && t_mesfin.Text != "TODOS")
                 { m_sql = m_sql + " WHERE Month(fecha)>=" + t_mesini.SelectedIndex + " AND Month(fecha)<=" + t_mesfin.SelectedIndex; }
+                if (t_mesini.Text != "TODOS" && t_mesfin.Text != "TODOS" && t_anioini.Text != "TODOS" && t_aniofin.Text != "TODOS")
+                { m_sql = m_subsql + " WHERE Year(fecha)*12+Month(fecha)>=" + (Convert.ToInt32(t_anioini.Text) * 12 + t_mesini.SelectedIndex) + " AND Year(fecha)*12+Month(fecha)<=" + (Convert.ToInt32(t_aniofin.Text) * 12 + t_mesfin.SelectedIndex); }
                 if (t_anioini.Text == "TODOS" && t_aniofin.Text == "TODOS")
                 { }
                 else
@@ -145,7 +148,7 @@ namespace MiviTra
             Boolean m_regreso = false;
             if (t_anioini.SelectedIndex >= t_aniofin.SelectedIndex)
             {
-                if (t_mesini.SelectedIndex <= t_mesfin.SelectedIndex) m_regreso = true;
+                if (t_anioini.SelectedIndex > t_aniofin.SelectedIndex || t_mesini.SelectedIndex <= t_mesfin.SelectedIndex) m_regreso = true;
                 else MessageBox.Show("El mes inicial no puede ser mayor al mes final", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             else { MessageBox.Show("El año inicial no puede ser mayor al año final", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Hand); }
@@ -170,6 +173,7 @@ namespace MiviTra
             formC.m_parametros[3] = new Microsoft.Reporting.WinForms.ReportParameter("MesFinal", t_mesfin.Text + " / " + t_aniofin.Text);
             formC.m_parametros[4] = new Microsoft.Reporting.WinForms.ReportParameter("Carpeta", Globales.m_paramcarpeta);
             formC.ShowDialog();
+            formC.Dispose();
         }
         private void b_cancelar_Click(object sender, EventArgs e)
         {
@@ -180,9 +184,9 @@ namespace MiviTra
         {
             if (t_totalregistros.Text.Trim() != "")
             {
-                t_totalregistros.Text = Convert.ToInt32(t_totalregistros.Text).ToString();
+                t_totalregistros.Text = Convert.ToInt64(t_totalregistros.Text).ToString();
             }
-            if (t_totalregistros.Text.Trim() != "" && Convert.ToInt32(t_totalregistros.Text) <= 0)
+            if (t_totalregistros.Text.Trim() != "" && (Convert.ToInt64(t_totalregistros.Text) <= 0 || Convert.ToInt64(t_totalregistros.Text) > int.MaxValue))
             {
                 MessageBox.Show("Indique un valor mayor a cero ó puede dejar vacio el campo", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 t_totalregistros.Text = "";

@@ -52,6 +52,7 @@ namespace MiviTra
             fr_reporte.m_parametros[2] = new Microsoft.Reporting.WinForms.ReportParameter("Leyenda", m_operacion + " " + t_anio.Text);
             fr_reporte.m_parametros[3] = new Microsoft.Reporting.WinForms.ReportParameter("Carpeta", Globales.m_paramcarpeta);
             fr_reporte.ShowDialog();
+            fr_reporte.Dispose();
         }
 
         private void formRepGrafico_Load(object sender, EventArgs e)

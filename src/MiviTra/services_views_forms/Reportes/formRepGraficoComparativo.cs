@@ -99,6 +99,7 @@ namespace MiviTra
             }
             fr_reporte.m_parametros[4] = new Microsoft.Reporting.WinForms.ReportParameter("Carpeta", Globales.m_paramcarpeta);
             fr_reporte.ShowDialog();
+            fr_reporte.Dispose();
         }
 
         private void formRepGraficoComparativo_Load(object sender, EventArgs e)

@@ -120,8 +120,8 @@ namespace MiviTra
                     m_sql = "SELECT fecha, descripcion, factura, importe, iva, total FROM " + m_operacion +
                             " INNER JOIN tipo" + m_operacion + " ON " + m_operacion +
                             ".tipo = tipo" + m_operacion + ".tipo WHERE (" + m_operacion + ".clave=" + m_claveini+ ")";
-                    m_sql = CadenaSqlAnios(CadenaSqlMeses(m_sql));
                 }
+                m_sql = CadenaSqlAnios(CadenaSqlMeses(m_sql));
                 CrearReporteDet(m_sql);
             }
 
@@ -137,9 +137,9 @@ namespace MiviTra
                     m_sql = "SELECT " + m_tablanombre + ".clave, nombre, rfc, direccion, localidad, estado, fecha, importe, iva, total FROM " + m_tablanombre +
                             " INNER JOIN " + m_operacion + " ON " + m_tablanombre + ".clave = " + m_operacion + ".clave" +
                             " WHERE (" + m_operacion + ".clave>=" + m_claveini + " AND " + m_operacion + ".clave<=" + m_clavefin + ")";
-                    m_sql = CadenaSqlAnios(CadenaSqlMeses(m_sql));
-                    m_sql = "SELECT clave, nombre, rfc, direccion, localidad, estado, importe, iva, total FROM (" + m_sql + ")";
                 }
+                m_sql = CadenaSqlAnios(CadenaSqlMeses(m_sql));
+                m_sql = "SELECT clave, nombre, rfc, direccion, localidad, estado, importe, iva, total FROM (" + m_sql + ")";
                 CrearReporteCon(m_sql);
             }
         }
@@ -178,6 +178,11 @@ namespace MiviTra
                 if (t_mesini.Text != "TODOS" && t_mesfin.Text != "TODOS")
                 {
                     m_cadena = "SELECT * FROM (" + m_subsql + ") WHERE Month(fecha)>=" + t_mesini.SelectedIndex + " AND Month(fecha)<=" + t_mesfin.SelectedIndex;
+                }
+                if (t_mesini.Text != "TODOS" && t_mesfin.Text != "TODOS" && t_anioini.Text != "TODOS" && t_aniofin.Text != "TODOS")
+                {
+                    m_cadena = "SELECT * FROM (" + m_subsql + ") WHERE Year(fecha)*12+Month(fecha)>=" + (Convert.ToInt32(t_anioini.Text) * 12 + t_mesini.SelectedIndex) +
+                        " AND Year(fecha)*12+Month(fecha)<=" + (Convert.ToInt32(t_aniofin.Text) * 12 + t_mesfin.SelectedIndex);
                 }
             }
             return m_cadena;
@@ -236,7 +241,7 @@ namespace MiviTra
             bool m_valido = false;
             if (t_anioini.SelectedIndex >= t_aniofin.SelectedIndex)
             {
-                if (t_mesini.SelectedIndex <= t_mesfin.SelectedIndex)
+                if (t_anioini.SelectedIndex > t_aniofin.SelectedIndex || t_mesini.SelectedIndex <= t_mesfin.SelectedIndex)
                     m_valido = true;
                 else
                     MessageBox.Show("El mes inicial no puede ser mayor al mes final", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -273,6 +278,7 @@ namespace MiviTra
             m_ventana.m_parametros[6] = new ReportParameter("Carpeta", Globales.m_paramcarpeta);
 
             m_ventana.ShowDialog();
+            m_ventana.Dispose();
         }
 
         private void CrearReporteCon(string m_sql)
@@ -304,6 +310,7 @@ namespace MiviTra
             m_ventana.m_parametros[8] = new ReportParameter("Carpeta", Globales.m_paramcarpeta);
 
             m_ventana.ShowDialog();
+            m_ventana.Dispose();
         }
 
         private void b_cancelar_Click(object sender, EventArgs e)
@@ -355,7 +362,7 @@ namespace MiviTra
         {
             if (t_claveini.Text != "")
             {
-                if (Convert.ToDouble(t_claveini.Text) < Globales.m_MinEnteroLong || Convert.ToDouble(t_claveini.Text) > Globales.m_MaxEnteroLong)
+                if (!function.isDouble(t_claveini.Text) || Convert.ToDouble(t_claveini.Text) < Globales.m_MinEnteroLong || Convert.ToDouble(t_claveini.Text) > Globales.m_MaxEnteroLong)
                     t_claveini.Text = "";
             }
             if (m_tbnombres.Rows.Count >0)
@@ -399,7 +406,7 @@ namespace MiviTra
         {
             if (t_clavefin.Text != "")
             {
-                if (Convert.ToDouble(t_clavefin.Text) < Globales.m_MinEnteroLong || Convert.ToDouble(t_clavefin.Text) > Globales.m_MaxEnteroLong)
+                if (!function.isDouble(t_clavefin.Text) || Convert.ToDouble(t_clavefin.Text) < Globales.m_MinEnteroLong || Convert.ToDouble(t_clavefin.Text) > Globales.m_MaxEnteroLong)
                     t_clavefin.Text = "";
             }
             if (m_tbnombres.Rows.Count > 0)

@@ -285,8 +285,8 @@ namespace MiviTra
         {
             if (this.t_clave.Text != "")
             {
-                double num = Convert.ToDouble(this.t_clave.Text);
-                if ((num < Globales.m_MinEnteroLong) || (num > Globales.m_MaxEnteroLong))
+                double num;
+                if (!double.TryParse(this.t_clave.Text, out num) || (num < Globales.m_MinEnteroLong) || (num > Globales.m_MaxEnteroLong))
                 {
                     this.t_clave.Text = "";
                 }
