@@ -24,7 +24,7 @@ namespace MiviTra
 
         public class asientocfdisDataTable : TablaEstructura
         {
-            public asientocfdisDataTable() : base("asientocfdis", false, "folio", "rfcemisor,nombreemisor,rfcreceptor,serie,fecha,total,moneda,tipocambio,uuid,xml,tipo") { }
+            public asientocfdisDataTable() : base("asientocfdis", false, "", "folio,rfcemisor,nombreemisor,rfcreceptor,serie,fecha,total,moneda,tipocambio,uuid,xml,tipo") { }
         }
 
         public class asientotransferenciasDataTable : TablaEstructura

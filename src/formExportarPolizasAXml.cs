@@ -69,7 +69,7 @@ namespace MiviTra
             {                
                 if (m_empresa != null)
                 {
-                    string m_rfcempresa = m_empresa.Rows[0]["rfc"].ToString();
+                    string m_rfcempresa = m_empresa.Rows.Count > 0 ? m_empresa.Rows[0]["rfc"].ToString() : "";
                     string m_anio = m_promedio.Rows[0]["anio"].ToString();
                     string m_mes;
                     if (Convert.ToInt32(m_promedio.Rows[0]["mes"]) < 10) m_mes = "0" + m_promedio.Rows[0]["mes"].ToString();
@@ -217,6 +217,7 @@ namespace MiviTra
             }
             else
             {
+                m_transaccion.RollbackTransaction();
                 MessageBox.Show("No ha registrado el rfc de contribuyente.", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return m_resultado;

@@ -213,6 +213,8 @@ namespace MiviTra
 
         private void b_aceptar_Click(object sender, EventArgs e)
         {
+            if (t_monto.Text.Trim() == "") t_monto.Text = "0.00";
+            if (t_tipocambio.Text.Trim() == "") t_tipocambio.Text = "0.00";
             if (CamposValidos())
             {
                 if (!ExisteTransferencia())

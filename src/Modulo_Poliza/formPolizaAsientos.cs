@@ -214,6 +214,7 @@ namespace MiviTra
             {
                 ListaAsientosPoliza();
             }
+            fa.Dispose();
         }
 
         private void b_modificar_Click(object sender, EventArgs e)
@@ -260,7 +261,7 @@ namespace MiviTra
                     DataRow drasientocfdis = fa.m_tbasientocfdis.NewRow();
                     drasientocfdis["rfcemisor"] = _dr["rfcemisor"].ToString();
                     drasientocfdis["rfcreceptor"] = _dr["rfcreceptor"].ToString();
-                    drasientocfdis["folio"] = Convert.ToInt32(_dr["folio"].ToString());
+                    drasientocfdis["folio"] = _dr["folio"].ToString();
                     drasientocfdis["serie"] = _dr["serie"].ToString();
                     drasientocfdis["fecha"] = Convert.ToDateTime(_dr["fecha"].ToString()).ToString();
                     drasientocfdis["total"] = _dr["total"].ToString();
@@ -373,6 +374,7 @@ namespace MiviTra
             
             if (fa.DialogResult == DialogResult.OK)
                 ListaAsientosPoliza();
+            fa.Dispose();
         }
 
         private void b_Eliminar_Click(object sender, EventArgs e)
@@ -575,6 +577,7 @@ namespace MiviTra
             frm_reporte.m_parametros[7] = new ReportParameter("Carpeta", Globales.m_paramcarpeta);
 
             frm_reporte.ShowDialog();
+            frm_reporte.Dispose();
 
         }
 

@@ -255,7 +255,7 @@ namespace MiviTra
             ColumnFecha.DataPropertyName = "fecha";
             ColumnFecha.HeaderText = "Fecha";
             ColumnFecha.Width = 150;
-            ColumnFecha.DefaultCellStyle.Format = "dd/MM/yyyy hh:mm:ss";
+            ColumnFecha.DefaultCellStyle.Format = "dd/MM/yyyy HH:mm:ss";
             ColumnFecha.SortMode = DataGridViewColumnSortMode.NotSortable;
 
             ColumnTotal.Name = "total";
@@ -406,7 +406,6 @@ namespace MiviTra
         private void t_clave_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == 13) t_nombre.Focus();
-            else function.SoloEnteros(sender, e);
         }
 
         private void t_nombre_KeyPress(object sender, KeyPressEventArgs e)
@@ -426,7 +425,7 @@ namespace MiviTra
                     worow = m_tbcfdisseleccionados.NewRow();
                     worow["rfcemisor"] = row.Cells["rfcemisor"].Value.ToString();
                     worow["rfcreceptor"] = row.Cells["rfcreceptor"].Value.ToString();
-                    worow["folio"] = Convert.ToInt32(row.Cells["folio"].Value.ToString());
+                    worow["folio"] = row.Cells["folio"].Value.ToString();
                     worow["serie"] = row.Cells["serie"].Value.ToString();
                     worow["fecha"] = Convert.ToDateTime(row.Cells["fecha"].Value.ToString()).ToString();
                     worow["total"] = row.Cells["total"].Value.ToString();
@@ -564,7 +563,7 @@ namespace MiviTra
             // t_rfc
             // 
             this.t_rfc.Location = new System.Drawing.Point(76, 29);
-            this.t_rfc.MaxLength = 10;
+            this.t_rfc.MaxLength = 13;
             this.t_rfc.Name = "t_rfc";
             this.t_rfc.Size = new System.Drawing.Size(118, 20);
             this.t_rfc.TabIndex = 31;

@@ -95,6 +95,11 @@ namespace MiviTra.Tests
             Entorno.ConForma(dialogo, () => Entorno.Invocar(catalogo, "b_agregar_Click"), f =>
             {
                 Assert.Equal("2", Texto(f, t_tipo));
+                // Un texto pegado en el tipo se borra al salir del cuadro
+                Texto(f, t_tipo, "ABC");
+                Entorno.Invocar(f, t_tipo + "_Leave");
+                Assert.Equal("", Texto(f, t_tipo));
+                Texto(f, t_tipo, "2");
                 Texto(f, "t_descripcion", "SERVICIOS");
                 Entorno.Invocar(f, "b_aceptar_Click");
             });

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Reporting.WinForms;
@@ -189,6 +190,101 @@ namespace MiviTra.Tests
         }
 
         [Fact]
+        public void SinPeriodoLasPolizasSeCierranYElFolioPegadoSeComparaTalCual()
+        {
+            // Un folio pegado (sin pasar por el filtro de dígitos) se compara como texto, no como una resta que da la póliza 6
+            Sql("INSERT INTO polizasdiario (anio,mes,folio,fecha,concepto) VALUES (" + anio + "," + mes + ",6,'" + hoy.ToString("yyyy-MM-dd") + "','COMPRAS')");
+            var nueva = new formPolizasAgregar { m_tipopoliza = "polizasdiario", m_tipoasiento = "asientosdiario", m_anio = anio, m_mes = mes };
+            var existe = typeof(formPolizasAgregar).GetMethod("ExistFolioPoliza", BindingFlags.NonPublic | BindingFlags.Instance);
+            Poner(nueva, "t_folio", "7-1");
+            bool pegado = (bool)existe.Invoke(nueva, null);
+            Poner(nueva, "t_folio", "6");
+            bool repetido = (bool)existe.Invoke(nueva, null);
+
+            // Sin período configurado: el aviso y la forma se cierra
+            Sql("DELETE FROM opciones");
+            var polizas = new formPolizas { m_tipopoliza = "polizasdiario", m_tipoasiento = "asientosdiario" };
+            Entorno.ConMensajes(() => polizas.ShowDialog());
+
+            Assert.False(pegado);
+            Assert.True(repetido);
+            Assert.Equal(new[] { "Error: no se ha configurado ningún período." }, Entorno.Mensajes);
+        }
+
+        [Fact]
+        public void ChequeDeBancoExtranjeroPideSuNombreYTransferenciaSinTipoDeCambioSeAgrega()
+        {
+            string fecha = hoy.ToString("dd/MM/yyyy");
+            var cheque = new formPolizaAsientosAgregarCheque { m_funcion = Globales.m_agregar, m_tbasientocheques = new DSEstructuraReportes.asientochequesDataTable() };
+            Dialogo(cheque, c =>
+            {
+                Poner(c, "t_numero", "101"); Entorno.Control<ComboBox>(c, "cb_bancoemisornal").SelectedValue = 0;
+                Poner(c, "t_cuentaorigen", "1234"); Poner(c, "t_fecha", fecha); Poner(c, "t_monto", "700.00");
+                Entorno.Invocar(c, "B_aceptarClick");
+            });
+            // El tipo de cambio vaciado y aceptado con Alt+A, sin salir del cuadro
+            var transferencia = new formPolizaAsientosAgregarTransferencia { m_funcion = Globales.m_agregar, m_tbasientotransferencias = new DSEstructuraReportes.asientotransferenciasDataTable() };
+            Dialogo(transferencia, t =>
+            {
+                Poner(t, "t_cuentaorigen", "1234"); Poner(t, "t_cuentadestino", "9876"); Poner(t, "t_fecha", fecha); Poner(t, "t_monto", "800.00");
+                Poner(t, "t_tipocambio", "");
+                Entorno.Invocar(t, "b_aceptar_Click");
+            });
+
+            Assert.Equal(new[] { "Debe indicar el banco emisor extranjero." }, Entorno.Mensajes);
+            Assert.NotEqual(DialogResult.OK, cheque.DialogResult);
+            Assert.Equal(DialogResult.OK, transferencia.DialogResult);
+            Assert.Equal("800.00 0.00", transferencia.m_monto + " " + transferencia.m_tipocambio);
+        }
+
+        [Fact]
+        public void AsientoTomaCfdisDeFolioAlfanumericoOSinFolioYDescartaLosXmlInvalidos()
+        {
+            Sql("INSERT INTO contribuyentes (rfc,nombre) VALUES ('ABA010101CC3','ABARROTES LUNA'), ('PRO020202BB2','PROVEEDORA DEL CENTRO')");
+            Sql("INSERT INTO cfdis (rfcemisor,rfcreceptor,folio,serie,fecha,total,uuid,xml,tipo,moneda,tipocambio) VALUES " +
+                "('PRO020202BB2','AAA010101AAA','A15','A','" + hoy.ToString("yyyy-MM-dd") + " 09:00:00','1160.00','BBBB-0002','<xml/>','I','MXN','1')");
+            Sql("INSERT INTO polizasdiario (anio,mes,folio,fecha,concepto) VALUES (" + anio + "," + mes + ",1,'" + hoy.ToString("yyyy-MM-dd") + "','COMPRAS')");
+            string texto = File.ReadAllText(Xml("traslado.xml"));
+            string sinfolio = Path.Combine(carpeta, "sinfolio.xml"), sinfecha = Path.Combine(carpeta, "sinfecha.xml"), roto = Path.Combine(carpeta, "roto.xml");
+            File.WriteAllText(sinfolio, texto.Replace(" folio=\"88\"", ""));
+            File.WriteAllText(sinfecha, System.Text.RegularExpressions.Regex.Replace(texto, " fecha=\"[^\"]*\"", ""));
+            File.WriteAllText(roto, texto.Substring(0, 120));
+            string folios = null;
+
+            Dialogo(Asientos("1"), asientos =>
+            {
+                Entorno.ConForma<formPolizaAsientosAgregar>(() => Entorno.Invocar(asientos, "b_agregar_Click"), nuevo =>
+                {
+                    Entorno.Control<TextBox>(nuevo, "t_cuenta").Text = "10200001";
+                    Entorno.Invocar(nuevo, "t_cuenta_Leave");
+                    Entorno.Control<TextBox>(nuevo, "t_cargo").Text = "1,160.00";
+                    Entorno.ConForma<formExploradorArchivos>(() => Entorno.Invocar(nuevo, "b_buscarxml_Click"), explorador =>
+                    {
+                        explorador.m_nombrearchivos.AddRange(new[] { roto, sinfecha, sinfolio });
+                        explorador.DialogResult = DialogResult.OK;
+                    });
+                    // En la lista el RFC del proveedor se escribe completo
+                    Entorno.ConForma<formSeleccionarListaCfdi>(() => Entorno.Invocar(nuevo, "button1_Click"), lista =>
+                    {
+                        Teclear(lista, "t_rfc", "t_clave_KeyPress", "PRO020202BB2");
+                        Entorno.Invocar(lista, "t_clave_Leave");
+                        Entorno.Invocar(lista, "b_seleccionartodos_Click");
+                        Entorno.Invocar(lista, "b_seleccionar_Click");
+                    });
+                    Entorno.Invocar(nuevo, "b_aceptar_Click");
+                });
+                Entorno.ConForma<formPolizaAsientosAgregar>(() => Entorno.Invocar(asientos, "b_modificar_Click"), asiento =>
+                    folios = string.Join(", ", Entorno.Control<DataGridView>(asiento, "GridCfdis").Rows.Cast<DataGridViewRow>()
+                        .Select(r => r.Cells["uuid"].Value + " " + r.Cells["folio"].Value).OrderBy(f => f)));
+                asientos.Close();
+            });
+
+            Assert.Equal(new[] { "Se cargaron 1 de 3 seleccionados." }, Entorno.Mensajes);
+            Assert.Equal("AAAA-0001 , BBBB-0002 A15", folios);
+            Assert.Equal("AAAA-0001 , BBBB-0002 A15", Unir("SELECT uuid || ' ' || folio FROM cfdis JOIN asientocfdis USING (uuid) ORDER BY uuid"));
+        }
+
+        [Fact]
         public void ComprobanteExtranjeroYOtroMetodoRechazanElRepetidoYSinCambiosCancelan()
         {
             var comprobantes = new DSEstructuraReportes.asientocomprobantesextDataTable();
@@ -357,6 +453,20 @@ namespace MiviTra.Tests
         static void Poner(Form forma, string control, string texto)
         {
             Entorno.Control<Control>(forma, control).Text = texto;
+        }
+
+        // Escribe el texto tecla por tecla como el usuario: pasa por el KeyPress de la forma y por el largo máximo del cuadro
+        static void Teclear(Form forma, string control, string manejador, string texto)
+        {
+            var cuadro = Entorno.Control<TextBox>(forma, control);
+            var metodo = forma.GetType().GetMethod(manejador, BindingFlags.NonPublic | BindingFlags.Instance);
+            cuadro.Text = "";
+            foreach (char letra in texto)
+            {
+                var tecla = new KeyPressEventArgs(letra);
+                metodo.Invoke(forma, new object[] { cuadro, tecla });
+                if (!tecla.Handled && cuadro.Text.Length < cuadro.MaxLength) cuadro.Text += letra;
+            }
         }
 
         static void Pestana(formPolizaAsientosAgregar asiento, string pestana)

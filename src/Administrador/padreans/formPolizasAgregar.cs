@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.OleDb;
 using System.Windows.Forms;
 
 namespace MiviTra
@@ -28,7 +29,7 @@ namespace MiviTra
             if (Convert.ToInt32(m_mes) < 13)
             {
                 t_mes.Text = function.letras_mes(Convert.ToInt16(m_mes));
-                t_fecha.Value = Convert.ToDateTime(m_anio + "/" + m_mes + "/" + DateTime.Today.Day.ToString());
+                t_fecha.Value = Convert.ToDateTime(m_anio + "/" + m_mes + "/" + Math.Min(DateTime.Today.Day, DateTime.DaysInMonth(Convert.ToInt32(m_anio), Convert.ToInt32(m_mes))).ToString());
             }
             else if (Convert.ToInt32(m_mes) == 13)
             {
@@ -61,7 +62,7 @@ namespace MiviTra
                 if (!ExistFolioPoliza())
                 {
                     string mp_sql = "INSERT INTO " +  m_tipopoliza + " (anio,mes,folio,fecha,concepto) VALUES ('" +
-                                     m_anio + "','" + m_mes + "','" + t_folio.Text + "','" + function.FormatoFechaAccess(t_fecha) + "','" + function.FormatoCadenaSQL(t_conceptopoliza.Text) + "')"; 
+                                     m_anio + "','" + m_mes + "','" + function.FormatoCadenaSQL(t_folio.Text) + "','" + function.FormatoFechaAccess(t_fecha) + "','" + function.FormatoCadenaSQL(t_conceptopoliza.Text) + "')"; 
 
                     if (AdministradorBD.EjecutarSql(mp_sql))
                     {
@@ -121,10 +122,13 @@ namespace MiviTra
 
         private bool ExistFolioPoliza()
         {
-            DataTable tabla;
+            DataTable tabla = new DataTable();
 
-            tabla = (DataTable)function.inicia("SELECT * FROM " + m_tipopoliza +  " WHERE anio=" +
-                                                m_anio.ToString() + " AND mes=" + m_mes.ToString() + " AND folio=" + t_folio.Text, m_tipopoliza);
+            OleDbDataAdapter adaptador = new OleDbDataAdapter("SELECT * FROM " + m_tipopoliza +  " WHERE anio=" +
+                                                m_anio.ToString() + " AND mes=" + m_mes.ToString() + " AND folio=?", new OleDbConnection(function.conecta()));
+            adaptador.SelectCommand.Parameters.AddWithValue("folio", t_folio.Text);
+            try { adaptador.Fill(tabla); }
+            catch (Exception ex) { MessageBox.Show(ex.Message, Globales.mp_titulo); }
             if (tabla.Rows.Count != 0) return true;
             else return false;
 
@@ -134,7 +138,7 @@ namespace MiviTra
         {
             if (t_folio.Text != "")
             {
-                if ((Convert.ToDouble(t_folio.Text) < Globales.m_MinEnteroLong) || (Convert.ToDouble(t_folio.Text) > Globales.m_MaxEnteroLong)) t_folio.Text = "";
+                if (!function.isIntLargo(t_folio.Text) || (Convert.ToDouble(t_folio.Text) < Globales.m_MinEnteroLong) || (Convert.ToDouble(t_folio.Text) > Globales.m_MaxEnteroLong)) t_folio.Text = "";
             }
         }
 

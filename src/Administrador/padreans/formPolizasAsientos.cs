@@ -44,7 +44,7 @@ namespace MiviTra
                         if (MessageBox.Show("Ya existe un registro con la descripción :  '" + t_descripcion.Text + "'.\n ¿Desea continuar con el registro?", "Agregar tipo de entrada", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                         {
                             string sql2 = "INSERT INTO tipoentradas (tipo,descripcion) VALUES ('" + t_tipoentrada.Text + "','" + function.FormatoCadenaSQL(t_descripcion.Text) + "')";
-                            AdministradorBD.EjecutarSql(sql2);
+                            if (!AdministradorBD.EjecutarSql(sql2)) return;
 
                             this.DialogResult = DialogResult.OK; 
                             this.Close();
@@ -53,7 +53,7 @@ namespace MiviTra
                     else
                     {
                         string sql3 = "INSERT INTO tipoentradas (tipo,descripcion) VALUES ('" + t_tipoentrada.Text + "','" + function.FormatoCadenaSQL(t_descripcion.Text) + "')";
-                        AdministradorBD.EjecutarSql(sql3);
+                        if (!AdministradorBD.EjecutarSql(sql3)) return;
 
                         this.DialogResult = DialogResult.OK; 
                         this.Close();
@@ -71,7 +71,7 @@ namespace MiviTra
                     if (MessageBox.Show("Ya existe un registro con la descripción :  '" + t_descripcion.Text + "'.\n ¿Desea continuar con la modificación?", "Modificar tipo de entrada", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     {
                         string sql2 = "UPDATE tipoentradas SET descripcion='" + function.FormatoCadenaSQL(t_descripcion.Text) + "' WHERE tipo=" + this.m_tipoentrada;
-                        AdministradorBD.EjecutarSql(sql2);
+                        if (!AdministradorBD.EjecutarSql(sql2)) return;
 
                         this.DialogResult = DialogResult.OK; 
                         this.Close();
@@ -81,7 +81,7 @@ namespace MiviTra
                 else
                 {
                     string sql3 = "UPDATE tipoentradas SET descripcion='" + function.FormatoCadenaSQL(t_descripcion.Text) + "' WHERE tipo=" + this.m_tipoentrada;
-                    AdministradorBD.EjecutarSql(sql3);
+                    if (!AdministradorBD.EjecutarSql(sql3)) return;
 
                     this.DialogResult = DialogResult.OK; 
                     this.Close();
@@ -150,7 +150,7 @@ namespace MiviTra
         {
             if (t_tipoentrada.Text != "")
             {
-                if ((Convert.ToInt32(t_tipoentrada.Text) < Globales.m_MinEnteroLong) || (Convert.ToInt32(t_tipoentrada.Text) > Globales.m_MaxEnteroLong)) t_tipoentrada.Text = "";
+                if (!function.isIntLargo(t_tipoentrada.Text) || (Convert.ToInt32(t_tipoentrada.Text) < Globales.m_MinEnteroLong) || (Convert.ToInt32(t_tipoentrada.Text) > Globales.m_MaxEnteroLong)) t_tipoentrada.Text = "";
             }
         }
     }

@@ -189,6 +189,8 @@ namespace MiviTra
 		}
 		void B_aceptarClick(object sender, EventArgs e)
 		{
+			if(t_monto.Text.Trim()=="") t_monto.Text="0.00";
+			if(t_tipocambio.Text.Trim()=="") t_tipocambio.Text="0.00";
 			if(CamposValidos()){
 				if(!ExisteCheque())
 				{
@@ -250,8 +252,9 @@ namespace MiviTra
 				MessageBox.Show("Debe indicar la cuenta origen.",Globales.mp_titulo,MessageBoxButtons.OK,MessageBoxIcon.Error);
 				t_cuentaorigen.Focus();
 			}
-			else if(cb_bancoemisornal.Items.Count==0 && t_bancoemisorext.Text.Trim()==""){
-				MessageBox.Show("No existen bancos nacionales en su base de datos.",Globales.mp_titulo,MessageBoxButtons.OK,MessageBoxIcon.Error);
+			else if(cb_bancoemisornal.Text=="BANCO EXTRANJERO" && t_bancoemisorext.Text.Trim()==""){
+				MessageBox.Show("Debe indicar el banco emisor extranjero.",Globales.mp_titulo,MessageBoxButtons.OK,MessageBoxIcon.Error);
+				t_bancoemisorext.Focus();
 			}
 			else if(t_fecha.Text.Trim()==""){
 				MessageBox.Show("Debe indicar la fecha de la transferencia.",Globales.mp_titulo,MessageBoxButtons.OK,MessageBoxIcon.Error);

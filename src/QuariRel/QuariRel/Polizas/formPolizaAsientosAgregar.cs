@@ -1126,7 +1126,7 @@ namespace MiviTra {
 							if (!m_transaccion.EjecutaCommandTransaction(m_sql)) return;
 						}
 					}										
-					m_transaccion.CommitTransaction();
+					if (!m_transaccion.CommitTransaction()) return;
 					DialogResult = DialogResult.OK;
 					Close();
 				}
@@ -1251,6 +1251,7 @@ namespace MiviTra {
 						}
 					}
 				} else m_continuar = false;
+				m_formarchivos.Dispose();
 			} while (m_continuar);
 			if (m_funcion == Globales.m_agregar) {
 				GridCfdis.DataSource = m_tbasientocfdis;
@@ -1263,7 +1264,7 @@ namespace MiviTra {
 				if (m_infoarchivo.Name != "Thumbs.db") {
 					if (m_infoarchivo.Extension == ".xml") {
 						DataSet m_datos = new DataSet();
-						m_datos.ReadXml(m_ruta);
+						try { m_datos.ReadXml(m_ruta); } catch (Exception) { m_datos = new DataSet(); }
 						m_rfcemisorxml = "";
 						m_nombreemisorxml = "";
 						m_rfcreceptorxml = "";
@@ -1317,7 +1318,7 @@ namespace MiviTra {
 								}
 							}
 						}
-						if (m_okarchivo) {
+						if (m_okarchivo && function.IsDate(m_fechaxml)) {
 							CFDI m_cfdi = new CFDI();
 							m_cfdi.rfcemisor = m_rfcemisorxml;
 							m_cfdi.nombreemisor = m_nombreemisorxml;
@@ -1341,7 +1342,7 @@ namespace MiviTra {
 								m_fila["rfcemisor"] = m_cfdi.rfcemisor;
 								m_fila["nombreemisor"] = m_cfdi.nombreemisor;
 								m_fila["rfcreceptor"] = m_cfdi.rfcreceptor;
-								m_fila["folio"] = Convert.ToInt32(m_cfdi.folio);
+								m_fila["folio"] = m_cfdi.folio;
 								m_fila["serie"] = m_cfdi.serie;
 								m_fila["fecha"] = Convert.ToDateTime(m_cfdi.fecha).ToString();
 								m_fila["total"] = m_cfdi.total;
@@ -1372,7 +1373,7 @@ namespace MiviTra {
 				if (m_infoarchivo.Name != "Thumbs.db") {
 					if (m_infoarchivo.Extension == ".xml") {
 						DataSet m_datos = new DataSet();
-						m_datos.ReadXml(m_ruta);
+						try { m_datos.ReadXml(m_ruta); } catch (Exception) { m_datos = new DataSet(); }
 						m_rfcemisorxml = "";
 						m_nombreemisorxml = "";
 						m_rfcreceptorxml = "";
@@ -1427,7 +1428,7 @@ namespace MiviTra {
 								}
 							}
 						}
-						if (m_okarchivo) {
+						if (m_okarchivo && function.IsDate(m_fechaxml)) {
 							CFDI m_cfdi = new CFDI();
 							m_cfdi.rfcemisor = m_rfcemisorxml;
 							m_cfdi.nombreemisor = m_nombreemisorxml;
@@ -1450,7 +1451,7 @@ namespace MiviTra {
 								m_fila["rfcemisor"] = m_cfdi.rfcemisor;
 								m_fila["nombreemisor"] = m_cfdi.nombreemisor;
 								m_fila["rfcreceptor"] = m_cfdi.rfcreceptor;
-								m_fila["folio"] = Convert.ToInt32(m_cfdi.folio);
+								m_fila["folio"] = m_cfdi.folio;
 								m_fila["serie"] = m_cfdi.serie;
 								m_fila["fecha"] = Convert.ToDateTime(m_cfdi.fecha).ToString();
 								m_fila["total"] = m_cfdi.total;
@@ -1496,7 +1497,7 @@ namespace MiviTra {
 					if (m_busqueda.Length == 0) {
 						row["rfcemisor"] = m_registro["rfcemisor"].ToString();
 						row["rfcreceptor"] = m_registro["rfcreceptor"].ToString();
-						row["folio"] = Convert.ToInt32(m_registro["folio"].ToString());
+						row["folio"] = m_registro["folio"].ToString();
 						row["serie"] = m_registro["serie"].ToString();
 						row["fecha"] = Convert.ToDateTime(m_registro["fecha"].ToString()).ToString();
 						row["total"] = m_registro["total"].ToString();

@@ -256,7 +256,7 @@ namespace MiviTra
 
         private void t_tiposalida_Leave(object sender, EventArgs e)
         {
-            if ((this.t_tiposalida.Text != "") && ((Convert.ToInt32(this.t_tiposalida.Text) < Globales.m_MinEnteroLong) || (Convert.ToInt32(this.t_tiposalida.Text) > Globales.m_MaxEnteroLong)))
+            if ((this.t_tiposalida.Text != "") && (!function.isIntLargo(this.t_tiposalida.Text) || (Convert.ToInt32(this.t_tiposalida.Text) < Globales.m_MinEnteroLong) || (Convert.ToInt32(this.t_tiposalida.Text) > Globales.m_MaxEnteroLong)))
             {
                 this.t_tiposalida.Text = "";
             }

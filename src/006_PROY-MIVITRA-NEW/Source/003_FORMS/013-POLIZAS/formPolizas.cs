@@ -41,6 +41,7 @@ namespace MiviTra
             }
 
             CargaPeriodo();
+            if (m_anio == null) { Close(); return; }
 
             crea_columnas();
 
