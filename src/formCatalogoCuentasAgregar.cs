@@ -209,7 +209,7 @@ namespace MiviTra
                         if (MessageBox.Show("Ya existe un registro con la descripción: '" + t_descripcion.Text + "'.\n"
                                 + " ¿Desea continuar con la modificación?", "Modificar cuenta", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                         {
-                            string l_query = "UPDATE cuentas SET descripcion='" + function.FormatoCadenaSQL(m_descripcion) + "',naturaleza='" + m_naturaleza + "',codigoagrupador='" + function.FormatoCadenaSQL(m_codigoagrupador) + "' WHERE cuenta='" + function.FormatoCadenaSQL(m_cuenta) + "'";
+                            string l_query = "UPDATE cuentas SET descripcion='" + function.FormatoCadenaSQL(m_descripcion) + "',naturaleza='" + m_naturaleza + "',codigoagrupador='" + function.FormatoCadenaSQL(t_codigoagrupador.Text) + "' WHERE cuenta='" + function.FormatoCadenaSQL(m_cuenta) + "'";
                             AdministradorBD.EjecutarSql(l_query);
                             DialogResult = DialogResult.OK;
                             this.Close();
@@ -217,7 +217,7 @@ namespace MiviTra
                     }
                     else
                     {//no existe y se modifica
-                        string l_query = "UPDATE cuentas SET descripcion='" + function.FormatoCadenaSQL(m_descripcion) + "',naturaleza='" + m_naturaleza + "',codigoagrupador='" + function.FormatoCadenaSQL(m_codigoagrupador) + "' WHERE cuenta='" + function.FormatoCadenaSQL(m_cuenta) + "'";
+                        string l_query = "UPDATE cuentas SET descripcion='" + function.FormatoCadenaSQL(m_descripcion) + "',naturaleza='" + m_naturaleza + "',codigoagrupador='" + function.FormatoCadenaSQL(t_codigoagrupador.Text) + "' WHERE cuenta='" + function.FormatoCadenaSQL(m_cuenta) + "'";
                         AdministradorBD.EjecutarSql(l_query);
                         DialogResult = DialogResult.OK;
                         this.Close();

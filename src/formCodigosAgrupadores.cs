@@ -86,6 +86,8 @@ namespace MiviTra
                     GridCodigosAgrupadores.DataSource = dt;
 
             }
+            else
+                GridCodigosAgrupadores.DataSource = (DataTable)function.inicia("SELECT * from codigoagrupador ORDER BY codigoagrupador", "codigoagrupador");
         }
 
         private void GridCodigosAgrupadores_KeyDown(object sender, KeyEventArgs e)

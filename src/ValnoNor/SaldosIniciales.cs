@@ -38,6 +38,11 @@ namespace MiviTra
         {
             GridSaldosIniciales.AlternatingRowsDefaultCellStyle.BackColor = Color.Linen;
             CargaPeriodo();
+            if (m_anio == null)
+            {
+                Close();
+                return;
+            }
             crea_columnas();
             ListaSaldosIniciales();
         }

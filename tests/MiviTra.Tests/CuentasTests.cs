@@ -83,6 +83,41 @@ namespace MiviTra.Tests
         }
 
         [Fact]
+        public void ModificarConservaElCodigoAgrupadorConCeroFinal()
+        {
+            Entorno.NuevaEmpresa();
+            Fallas.Clear();
+            Cuenta("2160", "A", "216", 1);
+            Cuenta("21600001", "A", "216.01", 2);
+            var catalogo = new formCatalogoCuentas();
+            catalogo.Show();
+            Seleccionar(Entorno.Control<DataGridView>(catalogo, "GridCuentas"), "cuenta", "21600001");
+
+            Entorno.ConMensajes(() => Capturar(catalogo, "b_modificar_Click", null, "IVA RETENIDO", "Acreedor", "216.10"));
+            catalogo.Close();
+
+            Assert.Empty(Fallas);
+            Assert.Equal("216.10", Entorno.Valor("SELECT codigoagrupador FROM cuentas WHERE cuenta='21600001'"));
+        }
+
+        [Fact]
+        public void CodigosAgrupadoresMuestranTodosAlBorrarElFiltro()
+        {
+            Entorno.NuevaEmpresa();
+            var forma = new formCodigosAgrupadores();
+            forma.Show();
+            var grid = Entorno.Control<DataGridView>(forma, "GridCodigosAgrupadores");
+            var descripcion = Entorno.Control<TextBox>(forma, "t_descripcion");
+            int todos = grid.Rows.Count;
+
+            descripcion.Text = "Bancos";
+            Assert.True(grid.Rows.Count < todos);
+            descripcion.Text = "";
+            Assert.Equal(todos, grid.Rows.Count);
+            forma.Close();
+        }
+
+        [Fact]
         public void CambiarCuentaLlevaSusAsientosYSaldos()
         {
             Entorno.NuevaEmpresa();

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
+using Mono.Data.Sqlite;
 using Xunit;
 
 namespace MiviTra.Tests
@@ -237,6 +238,39 @@ namespace MiviTra.Tests
                 Assert.False(File.Exists(Path.Combine(Application.StartupPath, "lscyvozoaux.accdb")));
             }
             finally { File.Delete(Path.Combine(Application.StartupPath, "mivitra.001")); }
+        }
+
+        [Fact]
+        public void ActualizarCodigosAgrupadoresConPlantillaIncompletaVuelveALaBaseDeLaEmpresa()
+        {
+            var principal = Registrado();
+            string plantilla = Path.Combine(Application.StartupPath, "mivitra.001");
+            File.Copy(Path.Combine(Entorno.Salida, "mivitra.001"), plantilla, true);
+            try
+            {
+                // una plantilla sin la tabla de métodos de pago
+                using (var conexion = new SqliteConnection("Data Source=" + plantilla))
+                using (var comando = new SqliteCommand("DROP TABLE metodospago", conexion)) { conexion.Open(); comando.ExecuteNonQuery(); }
+                Entorno.Respuesta = DialogResult.Yes;
+
+                Entorno.ConMensajes(() => Menu(principal, "actualizarCódigosAgrupadoresToolStripMenuItem"));
+
+                Assert.Equal(function.conecta(), AdministradorBD.CadConexion);
+                Assert.False(File.Exists(Path.Combine(Application.StartupPath, "lscyvozoaux.accdb")));
+            }
+            finally { File.Delete(plantilla); }
+        }
+
+        [Fact]
+        public void SinPeriodoConfiguradoCargarSaldosYBalanzaSoloAvisan()
+        {
+            var principal = Registrado();
+            AdministradorBD.EjecutarSql("DELETE FROM opciones");
+
+            Entorno.ConMensajes(() => Menu(principal, "cargarSaldosInicialesDelPeriodoAnteriorToolStripMenuItem"));
+            Entorno.ConMensajes(() => Menu(principal, "balanzaToolStripMenuItem"));
+
+            Assert.Equal(new[] { "Error: no se ha configurado ningún período.", "Error: no se ha configurado ningún período." }, Entorno.Mensajes);
         }
     }
 }

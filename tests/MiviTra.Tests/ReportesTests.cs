@@ -168,6 +168,39 @@ namespace MiviTra.Tests
             Assert.Equal("Enero", Parametro(visor, "Mes"));
         }
 
+        [Fact]
+        public void SaldoInicialNoNumericoQuedaEnCero()
+        {
+            Cuentas();
+            Datos("INSERT INTO saldos (anio, mes, cuenta, inicial) VALUES (2026,1,'11010001',1000)");
+            var forma = new formSaldosIniciales();
+            forma.Show();
+
+            Entorno.ConForma<formSaldosInicialesAgregar>(() => Entorno.Invocar(forma, "b_modificar_Click"), modificar =>
+            {
+                Entorno.Control<TextBox>(modificar, "t_saldoinicial").Text = "abc";
+                Entorno.Invocar(modificar, "t_saldoinicial_Leave");
+                Entorno.Invocar(modificar, "b_aceptar_Click");
+            });
+            forma.Close();
+
+            Assert.Equal(0m, Convert.ToDecimal(Entorno.Valor("SELECT inicial FROM saldos WHERE anio=2026 AND mes=1 AND cuenta='11010001'")));
+        }
+
+        [Fact]
+        public void SinPeriodoConfiguradoSaldosInicialesYBalanceAvisanYSeCierran()
+        {
+            Datos("DELETE FROM opciones");
+            var saldos = new formSaldosIniciales();
+            var balance = new formRepBalance { m_tiporeporte = "Balance" };
+
+            Entorno.ConMensajes(() => { saldos.Show(); balance.Show(); });
+
+            Assert.Equal(new[] { "Error: no se ha configurado ningún período.", "Error: no se ha configurado ningún período." }, Entorno.Mensajes);
+            Assert.False(saldos.Visible);
+            Assert.False(balance.Visible);
+        }
+
         static void Operaciones()
         {
             string hoy = DateTime.Today.ToString("yyyy-MM-dd 00:00:00"), anterior = DateTime.Today.AddYears(-1).ToString("yyyy-MM-dd 00:00:00");

@@ -23,6 +23,11 @@ namespace MiviTra
         private void formRepBalance_Load(object sender, EventArgs e)
         {
             CargaPeriodo();
+            if (m_mes == "")
+            {
+                Close();
+                return;
+            }
 
             if (m_tiporeporte == "Balance") this.Text = "Reporte de Balance";
             if (m_tiporeporte == "Resultados") this.Text = "Resporte de Estado de Resultados";
@@ -56,6 +61,11 @@ namespace MiviTra
         private void CargaPeriodo()
         {
             DataTable m_tabla = (DataTable)function.inicia("SELECT * FROM opciones", "periodo");
+            if (m_tabla.Rows.Count == 0)
+            {
+                MessageBox.Show("Error: no se ha configurado ningún período.", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             m_anio = m_tabla.Rows[0]["anio"].ToString();
             if (Convert.ToInt32(m_tabla.Rows[0]["mes"]) < 10)
                 m_mes = "0" + m_tabla.Rows[0]["mes"].ToString();

@@ -853,6 +853,8 @@ namespace MiviTra
                 {
                     Cursor.Current = Cursors.WaitCursor;
                     CargaPeriodo();
+                    if (m_mes == "")
+                        return;
                     if (function.CalBalanzaPeriodo(m_anio, m_mes))
                     {
                         string m_sql = "SELECT cuentas.cuenta,descripcion,naturaleza,saldos.inicial,saldos.cargos,saldos.abonos,saldos.saldo FROM cuentas INNER JOIN saldos ON cuentas.cuenta=saldos.cuenta WHERE anio=" + m_anio + " AND mes=" + m_mes + " ORDER BY cuentas.cuenta";
@@ -1159,9 +1161,12 @@ namespace MiviTra
                         MessageBox.Show("No se pudo actualizar los códigos agrupadores: " + ex.Message, 
                             Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
-
-                    if (File.Exists(Application.StartupPath + "\\lscyvozoaux.accdb"))
-                        File.Delete(Application.StartupPath + "\\lscyvozoaux.accdb");
+                    finally
+                    {
+                        AdministradorBD.CadConexion = function.conecta();
+                        if (File.Exists(Application.StartupPath + "\\lscyvozoaux.accdb"))
+                            File.Delete(Application.StartupPath + "\\lscyvozoaux.accdb");
+                    }
 
                     DialogResult = DialogResult.OK;
                     
@@ -1197,6 +1202,8 @@ namespace MiviTra
             if (DateTime.Today <= Globales.mp_licenciafecha2 || Globales.mp_clave == Globales.m_clienteDEMO)
             {
                 CargaPeriodo();
+                if (m_mes == "")
+                    return;
                 if (Convert.ToInt32(m_mes) == 1)
                     new formSaldoAnteriorImportar().ShowDialog();
                 else

@@ -150,6 +150,8 @@ namespace MiviTra
                 else
                     t_saldoinicial.Text = Convert.ToDecimal(t_saldoinicial.Text).ToString("########,0.00");
             }
+            else
+                t_saldoinicial.Text = "0";
         }
         
         private void t_saldoinicial_KeyPress(object sender, KeyPressEventArgs e)
