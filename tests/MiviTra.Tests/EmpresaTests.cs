@@ -267,7 +267,7 @@ namespace MiviTra.Tests
 
             ReportViewer visor = null;
             var forma = new formRepCuentas();
-            Entorno.ConForma<formVisorReporte>(() => Dialogo(forma, () => Clic(forma, "b_aceptar")), v => visor = v.reportViewer1);
+            Entorno.ConForma<formVisorReporte>(() => Dialogo(forma, () => Clic(forma, "b_aceptar")), v => v.Controls.Remove(visor = v.reportViewer1));
 
             Assert.Equal("MI EMPRESA", visor.LocalReport.GetParameters()["Empresa"].Values.Single());
             var tabla = (DataGridView)visor.Controls.Find("DSCuentas", true).Single();

@@ -36,6 +36,7 @@ namespace MiviTra
             f.m_parametros[0] = new Microsoft.Reporting.WinForms.ReportParameter("Empresa", Globales.m_nomempresa);
             f.m_parametros[1] = new Microsoft.Reporting.WinForms.ReportParameter("Carpeta", Globales.m_paramcarpeta);
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void b_cancelar_Click(object sender, EventArgs e)
