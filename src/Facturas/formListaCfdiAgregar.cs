@@ -131,7 +131,7 @@ namespace MiviTra
                     t_direccionarchivopdf.Text = m_pdfprecargado =  "<Archivo actual.pdf>";
 
                     //Escribir Archivo de bytes
-                    File.WriteAllBytes("ejemplopdf.pdf", m_pdf);
+                    File.WriteAllBytes(Path.GetTempPath() + "ejemplopdf.pdf", m_pdf);
                 }
                 else
                 {
@@ -191,6 +191,7 @@ namespace MiviTra
                         if (t_direccionarchivopdf.Text != "")
                         {
                             pdfarchivo = ConvertirArchivo(t_direccionarchivopdf.Text);
+                            if (pdfarchivo == null) return;
                         }
 
                         string sql = "INSERT INTO cfdis(rfcemisor,rfcreceptor,folio,serie,fecha,total,uuid,xml,tipo,moneda,tipocambio,pdf) VALUES ('" + TextoSql(m_cfdis[0].rfcemisor) + "','" + TextoSql(m_cfdis[0].rfcreceptor) + "','"
@@ -263,8 +264,8 @@ namespace MiviTra
                                 else return;
                             }
                         }
+                        tg.CommitTransaction();
                     }
-                    tg.CommitTransaction();
                     if (m_totalarchivos > 1)
                     {
                         if (total > 0)
@@ -295,7 +296,10 @@ namespace MiviTra
                         {
                             m_pdf = null;
                             if (t_direccionarchivopdf.Text != "")
+                            {
                                 m_pdf = ConvertirArchivo(t_direccionarchivopdf.Text);
+                                if (m_pdf == null) return;
+                            }
                         }
 
                         string sql = "";
@@ -641,16 +645,23 @@ namespace MiviTra
                 FileInfo archivo = new FileInfo(m_ruta);
                 if (archivo.Name != "Thumbs.db")
                 {
-                    if (archivo.Extension == ".xml")
+                    if (archivo.Extension.ToLower() == ".xml")
                     {
 
                         DataSet ds = new DataSet();
                         XmlReaderSettings opciones = new XmlReaderSettings();
                         opciones.DtdProcessing = DtdProcessing.Ignore;
                         opciones.XmlResolver = null;
-                        using (XmlReader lector = XmlReader.Create(m_ruta, opciones))
+                        try
                         {
-                            ds.ReadXml(lector);
+                            using (XmlReader lector = XmlReader.Create(m_ruta, opciones))
+                            {
+                                ds.ReadXml(lector);
+                            }
+                        }
+                        catch (Exception)
+                        {
+                            ds = new DataSet();
                         }
 
                         m_rfcemisorxml = "";
@@ -734,7 +745,7 @@ namespace MiviTra
                         }
 
                         //Capturar en campos de datos del cfdi
-                        if (valido)
+                        if (valido && function.IsDate(m_fechaxml))
                         {
                             CFDI cf = new CFDI();
                             t_rfcemisor.Text = cf.rfcemisor = m_rfcemisorxml;
@@ -744,7 +755,7 @@ namespace MiviTra
                             t_folio.Text = cf.folio = m_folioxml;
                             t_serie.Text = cf.serie = m_seriexml;
                             cf.fecha = Convert.ToDateTime(m_fechaxml).ToString(Globales.mp_formatofechahrsaccess);
-                            t_fecha.Text = Convert.ToDateTime(m_fechaxml).ToString("dd/MM/yyyy hh:mm:ss");
+                            t_fecha.Text = Convert.ToDateTime(m_fechaxml).ToString("dd/MM/yyyy HH:mm:ss");
                             t_total.Text = cf.total = m_totalxml;
                             cf.moneda = m_monedaxml;
                             cf.tipocambio = m_tipocambioxml;
@@ -796,15 +807,22 @@ namespace MiviTra
                 FileInfo archivo = new FileInfo(m_ruta);
                 if (archivo.Name != "Thumbs.db")
                 {
-                    if (archivo.Extension == ".xml")
+                    if (archivo.Extension.ToLower() == ".xml")
                     {
                         DataSet ds = new DataSet();
                         XmlReaderSettings opciones = new XmlReaderSettings();
                         opciones.DtdProcessing = DtdProcessing.Ignore;
                         opciones.XmlResolver = null;
-                        using (XmlReader lector = XmlReader.Create(m_ruta, opciones))
+                        try
                         {
-                            ds.ReadXml(lector);
+                            using (XmlReader lector = XmlReader.Create(m_ruta, opciones))
+                            {
+                                ds.ReadXml(lector);
+                            }
+                        }
+                        catch (Exception)
+                        {
+                            ds = new DataSet();
                         }
 
                         m_rfcemisorxml = "";
@@ -816,7 +834,7 @@ namespace MiviTra
                         m_fechaxml = "";
                         m_uuidxml = "";
                         m_totalxml = "0";
-                        m_monedaxml = "0";
+                        m_monedaxml = "MXN";
                         m_tipocambioxml = "0";
                         m_tipoxml = "";
                         bool valido = false;
@@ -889,7 +907,7 @@ namespace MiviTra
                         }
 
                         //Capturar en campos de datos del cfdi
-                        if (valido)
+                        if (valido && function.IsDate(m_fechaxml))
                         {
                             CFDI cf = new CFDI();
                             cf.rfcemisor = m_rfcemisorxml;
@@ -975,7 +993,7 @@ namespace MiviTra
                 FileInfo archivo = new FileInfo(m_ruta);
                 if (archivo.Name != "Thumbs.db")
                 {
-                    if (archivo.Extension == ".pdf")
+                    if (archivo.Extension.ToLower() == ".pdf")
                     {
                         t_direccionarchivopdf.Text = m_ruta;
                         correcto = true;

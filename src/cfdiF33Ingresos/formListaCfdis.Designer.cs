@@ -152,7 +152,7 @@ namespace MiviTra
             // t_rfc
             // 
             this.t_rfc.Location = new System.Drawing.Point(65, 21);
-            this.t_rfc.MaxLength = 10;
+            this.t_rfc.MaxLength = 13;
             this.t_rfc.Name = "t_rfc";
             this.t_rfc.Size = new System.Drawing.Size(118, 21);
             this.t_rfc.TabIndex = 31;

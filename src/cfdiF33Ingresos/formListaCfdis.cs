@@ -640,7 +640,6 @@ namespace MiviTra
         private void t_clave_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == 13) t_nombre.Focus();
-            else function.SoloEnteros(sender, e);
         }
 
         private void t_nombre_KeyPress(object sender, KeyPressEventArgs e)

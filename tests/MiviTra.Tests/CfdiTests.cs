@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -104,6 +105,10 @@ namespace MiviTra.Tests
             Assert.Equal(new[] { "AAAA-0001", "CCCC-0003" }, Uuids("GridCfdiContribuyente"));
             Entorno.Control<ComboBox>(lista, "cb_tipocontribuyente").SelectedItem = "EGRESOS";
             Assert.Equal(new[] { "CCCC-0003" }, Uuids("GridCfdiContribuyente"));
+            // el usuario teclea el RFC completo de otro contribuyente y sale de la caja
+            Teclear(Entorno.Control<TextBox>(lista, "t_rfc"), "BBB010101BBB");
+            Entorno.ConMensajes(() => Entorno.Invocar(lista, "t_clave_Leave"));
+            Assert.Equal(new[] { "BBBB-0002" }, Uuids("GridCfdiContribuyente"));
 
             pestanas.SelectedIndex = 2;
             Entorno.Control<ComboBox>(lista, "t_anio").SelectedItem = anio;
@@ -194,6 +199,60 @@ namespace MiviTra.Tests
             Assert.Equal(File.ReadAllText(xml), File.ReadAllText(fx.m_nombrearchivos[0]));
         }
 
+        [Fact]
+        public void AvisaDelXmlDanadoYGuardaLosDemas()
+        {
+            string danado = Path.Combine(carpeta, "danado.xml");
+            File.WriteAllText(danado, "<Comprobante folio=\"4\"><Emisor rfc=\"DDD010101DDD\">");
+            string sinFecha = Xml("sinfecha.xml", "2", "BBBB-0002", "BBB010101BBB", "", "ingreso");
+            AbrirLista();
+
+            // el usuario elige un xml dañado, ve el aviso y elige uno bueno
+            elegidos.Enqueue(new[] { danado });
+            elegidos.Enqueue(new[] { Xml("a.xml", "1", "AAAA-0001", "AAA010101AAA", "2017-03-05T10:20:30", "ingreso") });
+            Capturar("b_agregar_Click", f =>
+            {
+                Entorno.Invocar(f, "b_buscarxml_Click");
+                Entorno.Invocar(f, "b_aceptar_Click");
+            });
+            Assert.Contains("Debe seleccionar un archivo Xml válido.", Entorno.Mensajes);
+
+            // varios a la vez: el dañado y el que no tiene fecha no detienen a los demás
+            elegidos.Enqueue(new[] { danado, sinFecha, Xml("c.xml", "3", "CCCC-0003", "CCC010101CCC", "2017-03-07T10:00:00", "egreso") });
+            Capturar("b_agregar_Click", f =>
+            {
+                Entorno.Invocar(f, "b_buscarxml_Click");
+                Entorno.Invocar(f, "b_aceptar_Click");
+            });
+
+            Assert.Contains("Se guardaron 1 de 3 archivos seleccionados.", Entorno.Mensajes);
+            Assert.Equal(new[] { "AAAA-0001", "CCCC-0003" }, Columna(Entorno.Leer("SELECT uuid FROM cfdis ORDER BY uuid"), "uuid"));
+        }
+
+        [Fact]
+        public void AceptaElXmlConExtensionEnMayusculas()
+        {
+            string xml = Xml("B.XML", "2", "BBBB-0002", "BBB010101BBB", "2017-03-05T11:00:00", "ingreso");
+            // el explorador que pide archivos .xml lo muestra
+            var fx = new formExploradorArchivos();
+            fx.m_extensiones.Add(".xml");
+            fx.Show();
+            typeof(formExploradorArchivos).GetMethod("Listar", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fx, new object[] { carpeta + "\\" });
+            Assert.Equal("B.XML", Assert.Single(fx.GridDirectorio.Rows.Cast<DataGridViewRow>()).Cells["nombre"].Value);
+            fx.Close();
+
+            // elegido en el explorador, la lista lo importa sin pedir otro
+            AbrirLista();
+            elegidos.Enqueue(new[] { xml });
+            elegidos.Enqueue(new[] { Xml("a.xml", "1", "AAAA-0001", "AAA010101AAA", "2017-03-05T10:20:30", "ingreso") });
+            Capturar("b_agregar_Click", f =>
+            {
+                Entorno.Invocar(f, "b_buscarxml_Click");
+                Entorno.Invocar(f, "b_aceptar_Click");
+            });
+            Assert.Equal("BBBB-0002", Entorno.Valor("SELECT uuid FROM cfdis"));
+        }
+
         // Catálogos › Lista de CFDIs, como la abre formMiviTra
         void AbrirLista()
         {
@@ -224,6 +283,17 @@ namespace MiviTra.Tests
                 }
                 else return;
                 f.DialogResult = DialogResult.OK;
+            });
+        }
+
+        // El usuario borra la caja y teclea el texto: cada letra le llega como WM_CHAR, igual que del teclado
+        static void Teclear(TextBox caja, string texto)
+        {
+            caja.Text = "";
+            var wndProc = typeof(TextBox).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            Entorno.ConMensajes(() =>
+            {
+                foreach (char letra in texto) wndProc.Invoke(caja, new object[] { Message.Create(caja.Handle, 0x0102, (IntPtr)letra, IntPtr.Zero) });
             });
         }
 

@@ -101,6 +101,7 @@ namespace MiviTra
             {
                 if (File.Exists(m_ruta))
                 {
+                    if (pb_imagenactual.Image != null) pb_imagenactual.Image.Dispose();
                     pb_imagenactual.Image = Image.FromFile(m_ruta);
                     pb_imagenactual.SizeMode = PictureBoxSizeMode.StretchImage;
                 }
@@ -129,11 +130,11 @@ namespace MiviTra
                     {
                         m_rutaarchivoseleccionado = t_directorioactual.Text + m_fila.Cells["nombre"].Value.ToString();
                         FileInfo m_info = new FileInfo(m_rutaarchivoseleccionado);
-                        if (m_info.Extension == ".jpg" || 
-                            m_info.Extension == ".jpeg" ||
-                            m_info.Extension == ".png" ||
-                            m_info.Extension == ".bmp" ||
-                            m_info.Extension == ".gif")
+                        if (m_info.Extension.ToLower() == ".jpg" || 
+                            m_info.Extension.ToLower() == ".jpeg" ||
+                            m_info.Extension.ToLower() == ".png" ||
+                            m_info.Extension.ToLower() == ".bmp" ||
+                            m_info.Extension.ToLower() == ".gif")
                             this.CargarImagen(m_rutaarchivoseleccionado);
                         else
                             pb_imagenactual.Image = null;
@@ -240,13 +241,14 @@ namespace MiviTra
             {
                 DirectoryInfo m_directorio = new DirectoryInfo(m_ruta);
                 DirectoryInfo[] m_subdirectorios = m_directorio.GetDirectories();
+                FileInfo[] m_archivos = m_directorio.GetFiles();
                 GridDirectorio.Rows.Clear();
                 foreach (DirectoryInfo archivo in m_subdirectorios)
                 {
                     if (!archivo.Attributes.HasFlag(FileAttributes.Hidden))
                         GridDirectorio.Rows.Add(MiviTra.Properties.Resources.folder1, archivo.Name,"F");
                 }
-                foreach (FileInfo archivo in m_directorio.GetFiles())
+                foreach (FileInfo archivo in m_archivos)
                 {
                     if (!archivo.Attributes.HasFlag(FileAttributes.Hidden))
                     {
@@ -256,7 +258,7 @@ namespace MiviTra
                         {
                             foreach (string m_extension in m_extensiones)
                             {
-                                if (archivo.Extension == m_extension)
+                                if (string.Equals(archivo.Extension, m_extension, StringComparison.OrdinalIgnoreCase))
                                 {
                                     GridDirectorio.Rows.Add(m_icono.ToBitmap(), archivo.Name, "A");
                                 }
