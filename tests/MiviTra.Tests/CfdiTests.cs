@@ -106,7 +106,7 @@ namespace MiviTra.Tests
             Entorno.Control<ComboBox>(lista, "cb_tipocontribuyente").SelectedItem = "EGRESOS";
             Assert.Equal(new[] { "CCCC-0003" }, Uuids("GridCfdiContribuyente"));
             // el usuario teclea el RFC completo de otro contribuyente y sale de la caja
-            Teclear(Entorno.Control<TextBox>(lista, "t_rfc"), "BBB010101BBB");
+            Entorno.Teclear(Entorno.Control<TextBox>(lista, "t_rfc"), "BBB010101BBB");
             Entorno.ConMensajes(() => Entorno.Invocar(lista, "t_clave_Leave"));
             Assert.Equal(new[] { "BBBB-0002" }, Uuids("GridCfdiContribuyente"));
 
@@ -283,17 +283,6 @@ namespace MiviTra.Tests
                 }
                 else return;
                 f.DialogResult = DialogResult.OK;
-            });
-        }
-
-        // El usuario borra la caja y teclea el texto: cada letra le llega como WM_CHAR, igual que del teclado
-        static void Teclear(TextBox caja, string texto)
-        {
-            caja.Text = "";
-            var wndProc = typeof(TextBox).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
-            Entorno.ConMensajes(() =>
-            {
-                foreach (char letra in texto) wndProc.Invoke(caja, new object[] { Message.Create(caja.Handle, 0x0102, (IntPtr)letra, IntPtr.Zero) });
             });
         }
 

@@ -134,6 +134,17 @@ namespace MiviTra.Tests
             foreach (Form forma in Application.OpenForms) yield return forma;
         }
 
+        // El usuario borra la caja y teclea el texto: cada letra le llega como WM_CHAR, igual que del teclado
+        public static void Teclear(TextBox caja, string texto)
+        {
+            caja.Text = "";
+            var wndProc = typeof(TextBox).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            ConMensajes(() =>
+            {
+                foreach (char letra in texto) wndProc.Invoke(caja, new object[] { Message.Create(caja.Handle, 0x0102, (IntPtr)letra, IntPtr.Zero) });
+            });
+        }
+
         // Acceso a los controles y manejadores privados de una forma
         public static T Control<T>(object forma, string nombre)
         {

@@ -266,7 +266,7 @@ namespace MiviTra.Tests
                     // En la lista el RFC del proveedor se escribe completo
                     Entorno.ConForma<formSeleccionarListaCfdi>(() => Entorno.Invocar(nuevo, "button1_Click"), lista =>
                     {
-                        Teclear(lista, "t_rfc", "t_clave_KeyPress", "PRO020202BB2");
+                        Entorno.Teclear(Entorno.Control<TextBox>(lista, "t_rfc"), "PRO020202BB2");
                         Entorno.Invocar(lista, "t_clave_Leave");
                         Entorno.Invocar(lista, "b_seleccionartodos_Click");
                         Entorno.Invocar(lista, "b_seleccionar_Click");
@@ -453,20 +453,6 @@ namespace MiviTra.Tests
         static void Poner(Form forma, string control, string texto)
         {
             Entorno.Control<Control>(forma, control).Text = texto;
-        }
-
-        // Escribe el texto tecla por tecla como el usuario: pasa por el KeyPress de la forma y por el largo máximo del cuadro
-        static void Teclear(Form forma, string control, string manejador, string texto)
-        {
-            var cuadro = Entorno.Control<TextBox>(forma, control);
-            var metodo = forma.GetType().GetMethod(manejador, BindingFlags.NonPublic | BindingFlags.Instance);
-            cuadro.Text = "";
-            foreach (char letra in texto)
-            {
-                var tecla = new KeyPressEventArgs(letra);
-                metodo.Invoke(forma, new object[] { cuadro, tecla });
-                if (!tecla.Handled && cuadro.Text.Length < cuadro.MaxLength) cuadro.Text += letra;
-            }
         }
 
         static void Pestana(formPolizaAsientosAgregar asiento, string pestana)
