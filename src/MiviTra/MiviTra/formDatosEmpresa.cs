@@ -108,11 +108,13 @@ namespace MiviTra
 
         private string ElegirArchivo(string m_filtro, string m_actual)
         {
-            OpenFileDialog dialogo = new OpenFileDialog();
-            dialogo.Filter = m_filtro;
-            if (dialogo.ShowDialog() == DialogResult.OK)
+            using (OpenFileDialog dialogo = new OpenFileDialog())
             {
-                return dialogo.FileName;
+                dialogo.Filter = m_filtro;
+                if (dialogo.ShowDialog() == DialogResult.OK)
+                {
+                    return dialogo.FileName;
+                }
             }
             return m_actual;
         }

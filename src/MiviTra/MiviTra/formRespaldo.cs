@@ -44,14 +44,15 @@ namespace MiviTra
                 Cursor.Current = Cursors.WaitCursor;
                 FileInfo fi = new FileInfo(Globales.DirectorioActual + "\\mivitra.accdb");
                 byte[] buffer = File.ReadAllBytes(fi.FullName);
-                ZipOutputStream s = new ZipOutputStream(File.Create(m_archivo));
-                ZipEntry entry = new ZipEntry(fi.Name);
-                entry.DateTime = fi.LastWriteTime;
-                entry.Size = buffer.Length;
-                s.PutNextEntry(entry);
-                s.Write(buffer, 0, buffer.Length);
-                s.Finish();
-                s.Close();
+                using (ZipOutputStream s = new ZipOutputStream(File.Create(m_archivo)))
+                {
+                    ZipEntry entry = new ZipEntry(fi.Name);
+                    entry.DateTime = fi.LastWriteTime;
+                    entry.Size = buffer.Length;
+                    s.PutNextEntry(entry);
+                    s.Write(buffer, 0, buffer.Length);
+                    s.Finish();
+                }
                 Cursor.Current = Cursors.Default;
                 MessageBox.Show("El respaldo se guardó con éxito en: " + m_archivo, Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 this.DialogResult = DialogResult.OK;
