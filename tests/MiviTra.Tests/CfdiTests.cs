@@ -72,11 +72,7 @@ namespace MiviTra.Tests
             AbrirLista();
 
             elegidos.Enqueue(archivos);
-            Capturar("b_agregar_Click", f =>
-            {
-                Entorno.Invocar(f, "b_buscarxml_Click");
-                Entorno.Invocar(f, "b_aceptar_Click");
-            });
+            AgregarDesdeXml();
 
             Assert.Contains("Se guardaron 2 de 3 archivos seleccionados.", Entorno.Mensajes);
             var cfdis = Entorno.Leer("SELECT uuid, tipo FROM cfdis ORDER BY uuid");
@@ -210,20 +206,12 @@ namespace MiviTra.Tests
             // el usuario elige un xml dañado, ve el aviso y elige uno bueno
             elegidos.Enqueue(new[] { danado });
             elegidos.Enqueue(new[] { Xml("a.xml", "1", "AAAA-0001", "AAA010101AAA", "2017-03-05T10:20:30", "ingreso") });
-            Capturar("b_agregar_Click", f =>
-            {
-                Entorno.Invocar(f, "b_buscarxml_Click");
-                Entorno.Invocar(f, "b_aceptar_Click");
-            });
+            AgregarDesdeXml();
             Assert.Contains("Debe seleccionar un archivo Xml válido.", Entorno.Mensajes);
 
             // varios a la vez: el dañado y el que no tiene fecha no detienen a los demás
             elegidos.Enqueue(new[] { danado, sinFecha, Xml("c.xml", "3", "CCCC-0003", "CCC010101CCC", "2017-03-07T10:00:00", "egreso") });
-            Capturar("b_agregar_Click", f =>
-            {
-                Entorno.Invocar(f, "b_buscarxml_Click");
-                Entorno.Invocar(f, "b_aceptar_Click");
-            });
+            AgregarDesdeXml();
 
             Assert.Contains("Se guardaron 1 de 3 archivos seleccionados.", Entorno.Mensajes);
             Assert.Equal(new[] { "AAAA-0001", "CCCC-0003" }, Columna(Entorno.Leer("SELECT uuid FROM cfdis ORDER BY uuid"), "uuid"));
@@ -245,11 +233,7 @@ namespace MiviTra.Tests
             AbrirLista();
             elegidos.Enqueue(new[] { xml });
             elegidos.Enqueue(new[] { Xml("a.xml", "1", "AAAA-0001", "AAA010101AAA", "2017-03-05T10:20:30", "ingreso") });
-            Capturar("b_agregar_Click", f =>
-            {
-                Entorno.Invocar(f, "b_buscarxml_Click");
-                Entorno.Invocar(f, "b_aceptar_Click");
-            });
+            AgregarDesdeXml();
             Assert.Equal("BBBB-0002", Entorno.Valor("SELECT uuid FROM cfdis"));
         }
 
@@ -264,6 +248,16 @@ namespace MiviTra.Tests
         void Capturar(string boton, Action<formListaCfdiAgregar> pasos)
         {
             ConDialogos(() => Entorno.ConForma(() => Entorno.Invocar(lista, boton), pasos));
+        }
+
+        // Agregar: elige los xml en el explorador y acepta
+        void AgregarDesdeXml()
+        {
+            Capturar("b_agregar_Click", f =>
+            {
+                Entorno.Invocar(f, "b_buscarxml_Click");
+                Entorno.Invocar(f, "b_aceptar_Click");
+            });
         }
 
         // Contesta el explorador de archivos con los archivos elegidos y la carpeta de destino con carpetaDestino
