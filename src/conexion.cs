@@ -20,9 +20,7 @@ namespace MiviTra
         {
             bool m_encontrado = false;
 
-            DataTable d = new DataTable();
-
-            d = (DataTable)function.inicia(m_select, m_nombre_tabla);
+            DataTable d = (DataTable)function.inicia(m_select, m_nombre_tabla);
             foreach (DataRow dr in d.Rows)
             {
                 if (dr[m_campo].ToString() == m_valor) m_encontrado = true;
@@ -56,9 +54,7 @@ namespace MiviTra
         {
             bool m_encontrado = false;
 
-            DataTable d = new DataTable();
-
-            d = (DataTable)function.inicia(m_select, m_nombre_tabla);
+            DataTable d = (DataTable)function.inicia(m_select, m_nombre_tabla);
             foreach (DataRow dr in d.Rows)
             {
                 if (dr[m_campo].ToString() == m_valor) m_encontrado = true;
@@ -87,9 +83,7 @@ namespace MiviTra
         {
             bool m_encontrado = false;
 
-            DataTable d = new DataTable();
-
-            d = (DataTable)function.inicia(m_select, m_nombre_tabla);
+            DataTable d = (DataTable)function.inicia(m_select, m_nombre_tabla);
             foreach (DataRow dr in d.Rows)
             {
                 if (Convert.ToDateTime(dr[m_campo].ToString()).ToString("dd/MMM/yyyy") == m_valor) m_encontrado = true;

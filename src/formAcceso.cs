@@ -55,7 +55,7 @@ namespace MiviTra
 
         private void t_usuario_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == Globales.ENTER)
                 t_password.Focus();
         }
 
@@ -66,7 +66,7 @@ namespace MiviTra
 
         private void t_password_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == Globales.ENTER)
                 b_aceptar.Focus();
         }
 

@@ -783,10 +783,10 @@ namespace MiviTra
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "MiviTra";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.formWELVAZOCyvozo_FormClosing);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.formWELVAZOCyvozo_FormClosed);
-            this.Load += new System.EventHandler(this.formWELVAZOCyvozo_Load);
-            this.SizeChanged += new System.EventHandler(this.formWELVAZOCyvozo_SizeChanged);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.formMiviTra_FormClosing);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.formMiviTra_FormClosed);
+            this.Load += new System.EventHandler(this.formMiviTra_Load);
+            this.SizeChanged += new System.EventHandler(this.formMiviTra_SizeChanged);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.BarraEstado.ResumeLayout(false);

@@ -25,7 +25,7 @@ namespace MiviTra
             InitializeComponent();
         }
 
-        private void formWELVAZOCyvozo_Load(object sender, EventArgs e)
+        private void formMiviTra_Load(object sender, EventArgs e)
         {
             if (IntPtr.Size == 8)
                 Text = Text + " (64bits)";
@@ -1178,7 +1178,7 @@ namespace MiviTra
             }
         }
 
-        private void formWELVAZOCyvozo_FormClosed(object sender, FormClosedEventArgs e)
+        private void formMiviTra_FormClosed(object sender, FormClosedEventArgs e)
         {
             
         }
@@ -1232,7 +1232,7 @@ namespace MiviTra
             new formUsuarios().ShowDialog();
         }
 
-        private void formWELVAZOCyvozo_FormClosing(object sender, FormClosingEventArgs e)
+        private void formMiviTra_FormClosing(object sender, FormClosingEventArgs e)
         {
             function.ejecuta2("DELETE from controldecomputadoras WHERE computadora='" + Environment.MachineName + "'");
         }
@@ -1251,7 +1251,7 @@ namespace MiviTra
             }
         }
 
-        private void formWELVAZOCyvozo_SizeChanged(object sender, EventArgs e)
+        private void formMiviTra_SizeChanged(object sender, EventArgs e)
         {
             ColocaLogo();
         }

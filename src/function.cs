@@ -1441,7 +1441,6 @@ namespace MiviTra
             OleDbCommand cmd = new OleDbCommand();
             cmd.Connection = conn;
             cmd.CommandText = m_cadena;
-            DataTable dt = new DataTable();
             OleDbDataAdapter da = new OleDbDataAdapter();
             da.SelectCommand = cmd;
             try
@@ -1453,9 +1452,9 @@ namespace MiviTra
                 ds.Tables[m_nombre_tabla].Rows.InsertAt(newrow, 0);
                 return ds.Tables[m_nombre_tabla];
             }
-            catch (Exception robot)
+            catch (Exception ex)
             {
-                MessageBox.Show(robot.Message.ToString());
+                MessageBox.Show(ex.Message);
                 return false;
             }
         }
@@ -1469,16 +1468,15 @@ namespace MiviTra
                 OleDbCommand cmd = new OleDbCommand();
                 cmd.Connection = conn;
                 cmd.CommandText = m_cadena;
-                DataTable dt = new DataTable();
                 OleDbDataAdapter da = new OleDbDataAdapter();
                 da.SelectCommand = cmd;
                 DataSet ds = new DataSet();
                 da.Fill(ds, m_nombre_tabla);
                 return (ds.Tables[m_nombre_tabla]);
             }
-            catch (Exception robot)
+            catch (Exception ex)
             {
-                MessageBox.Show(robot.Message.ToString());
+                MessageBox.Show(ex.Message);
                 return false;
             }
         }
@@ -1497,9 +1495,9 @@ namespace MiviTra
                 cmd.ExecuteNonQuery();
                 conn.Close();
             }
-            catch (Exception robot)
+            catch (Exception ex)
             {
-                MessageBox.Show(robot.Message);
+                MessageBox.Show(ex.Message);
             }
         }
         public static string conecta()
@@ -1529,9 +1527,9 @@ namespace MiviTra
                 DataSet ds = new DataSet();
                 da.Fill(ds,m_nombre_tabla);
                 return (ds.Tables[m_nombre_tabla]);
-            } catch (Exception robot)
+            } catch (Exception ex)
             {
-                MessageBox.Show(robot.Message.ToString());
+                MessageBox.Show(ex.Message);
                 return (dt);
             }
         }
@@ -1551,7 +1549,6 @@ namespace MiviTra
             OleDbCommand cmd = new OleDbCommand();
             cmd.Connection = conn;
             cmd.CommandText = m_cadena;
-            DataTable dt = new DataTable();
             OleDbDataAdapter da = new OleDbDataAdapter();
             da.SelectCommand = cmd;
             try
@@ -1560,9 +1557,9 @@ namespace MiviTra
                 da.Fill(ds, m_nombre_tabla);
                 return (ds.Tables[m_nombre_tabla]);
             }
-            catch (Exception robot)
+            catch (Exception ex)
             {
-                MessageBox.Show(robot.Message.ToString());
+                MessageBox.Show(ex.Message);
                 return (false);
             }
         }
@@ -1600,9 +1597,9 @@ namespace MiviTra
                 }
                 else return false;
             }
-            catch (Exception robot)
+            catch (Exception ex)
             {
-                MessageBox.Show(robot.Message.ToString());
+                MessageBox.Show(ex.Message);
                 return false;
             }
             finally { conn.Close(); }
@@ -1895,7 +1892,6 @@ namespace MiviTra
             OleDbCommand cmd = new OleDbCommand();
             cmd.Connection = conn;
             cmd.CommandText = m_select;
-            DataTable dt = new DataTable();
             OleDbDataAdapter da = new OleDbDataAdapter();
             da.SelectCommand = cmd;
             try
@@ -1904,9 +1900,9 @@ namespace MiviTra
                 da.Fill(ds, m_nombre_tabla);
                 return (ds);
             }
-            catch (Exception robot)
+            catch (Exception ex)
             {
-                MessageBox.Show(robot.Message.ToString());
+                MessageBox.Show(ex.Message);
                 return false;
             }
         }
