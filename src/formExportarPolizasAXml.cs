@@ -55,7 +55,7 @@ namespace MiviTra
             Cursor.Current = Cursors.WaitCursor;
             string m_nombrearchivo = "";
             DataTable m_empresa = (DataTable)MiviTra.function.inicia("SELECT * FROM empresa", "empresa");
-            DataTable m_promedio = (DataTable)MiviTra.function.inicia("SELECT * FROM opciones", "periodo");            
+            DataTable m_periodo = (DataTable)MiviTra.function.inicia("SELECT * FROM opciones", "periodo");            
 
             if( t_ruta.Text == "" ) 
             {
@@ -70,10 +70,10 @@ namespace MiviTra
                 if (m_empresa != null)
                 {
                     string m_rfcempresa = m_empresa.Rows.Count > 0 ? m_empresa.Rows[0]["rfc"].ToString() : "";
-                    string m_anio = m_promedio.Rows[0]["anio"].ToString();
+                    string m_anio = m_periodo.Rows[0]["anio"].ToString();
                     string m_mes;
-                    if (Convert.ToInt32(m_promedio.Rows[0]["mes"]) < 10) m_mes = "0" + m_promedio.Rows[0]["mes"].ToString();
-                    else m_mes = m_promedio.Rows[0]["mes"].ToString();
+                    if (Convert.ToInt32(m_periodo.Rows[0]["mes"]) < 10) m_mes = "0" + m_periodo.Rows[0]["mes"].ToString();
+                    else m_mes = m_periodo.Rows[0]["mes"].ToString();
                     
                     if (m_rfcempresa == "" || m_rfcempresa == "SIN RFC") 
                     {
@@ -139,15 +139,15 @@ namespace MiviTra
             if (!m_transaccion.BeginTransaction()) return m_resultado;
             
             DataTable m_empresa = m_transaccion.EjecutaSelectTransaction("SELECT * FROM empresa", "empresa");
-            DataTable m_promedio = m_transaccion.EjecutaSelectTransaction("SELECT * FROM opciones", "periodo");            
+            DataTable m_periodo = m_transaccion.EjecutaSelectTransaction("SELECT * FROM opciones", "periodo");            
                 
             if (m_empresa.Rows.Count > 0)
             {
                 string m_rfcempresa = m_empresa.Rows[0]["rfc"].ToString();
-                string m_anio = m_promedio.Rows[0]["anio"].ToString();
+                string m_anio = m_periodo.Rows[0]["anio"].ToString();
                 string m_mes;
-                if (Convert.ToInt32(m_promedio.Rows[0]["mes"]) < 10) m_mes = "0" + m_promedio.Rows[0]["mes"].ToString();
-                else m_mes = m_promedio.Rows[0]["mes"].ToString();
+                if (Convert.ToInt32(m_periodo.Rows[0]["mes"]) < 10) m_mes = "0" + m_periodo.Rows[0]["mes"].ToString();
+                else m_mes = m_periodo.Rows[0]["mes"].ToString();
                     
                 DataTable m_polizasdiario = m_transaccion.EjecutaSelectTransaction("SELECT folio,fecha,concepto FROM polizasdiario WHERE anio=" + 
                 m_anio + " AND mes=" + m_mes, "polizasdiario");
@@ -189,21 +189,21 @@ namespace MiviTra
                 {
                     System.IO.File.WriteAllLines(Globales.DirectorioActual + "\\" + m_nombrearchivo + ".xml", m_codigoxml.Lines, System.Text.Encoding.UTF8);
 
-                    ZipOutputStream staticZip = new ZipOutputStream((Stream)File.Create(m_ruta + "\\" + m_nombrearchivo + ".zip"));
+                    ZipOutputStream s = new ZipOutputStream(File.Create(m_ruta + "\\" + m_nombrearchivo + ".zip"));
                     FileInfo objFileInfo = new FileInfo(Globales.DirectorioActual + "\\" + m_nombrearchivo + ".xml");
-                    ZipEntry staticEntry = new ZipEntry(objFileInfo.Name);
-                    System.IO.FileStream staticStream = System.IO.File.OpenRead(Globales.DirectorioActual + "\\" + m_nombrearchivo + ".xml");
+                    ZipEntry entry = new ZipEntry(objFileInfo.Name);
+                    System.IO.FileStream fs = System.IO.File.OpenRead(Globales.DirectorioActual + "\\" + m_nombrearchivo + ".xml");
 
-                    byte[] staticbyte = new byte[Convert.ToInt32(staticStream.Length)];
-                    staticStream.Read(staticbyte, 0, (int)staticStream.Length);
-                    staticEntry.DateTime = objFileInfo.LastWriteTime;
-                    staticEntry.Size = staticStream.Length;
+                    byte[] buffer = new byte[Convert.ToInt32(fs.Length)];
+                    fs.Read(buffer, 0, (int)fs.Length);
+                    entry.DateTime = objFileInfo.LastWriteTime;
+                    entry.Size = fs.Length;
 
-                    staticStream.Close();
-                    staticZip.PutNextEntry(staticEntry);
-                    staticZip.Write(staticbyte, 0, staticbyte.Length);
-                    staticZip.Finish();
-                    staticZip.Close();
+                    fs.Close();
+                    s.PutNextEntry(entry);
+                    s.Write(buffer, 0, buffer.Length);
+                    s.Finish();
+                    s.Close();
                     MessageBox.Show("Se exportó con éxito.", Globales.mp_titulo, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     m_resultado = true;
                 }
@@ -472,17 +472,17 @@ namespace MiviTra
                
         private void t_ruta_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == Convert.ToChar(13)) cb_tiposolicitud.Focus();
+            if (e.KeyChar == Globales.ENTER) cb_tiposolicitud.Focus();
         }
 
         private void cb_tiposolicitud_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == Convert.ToChar(13)) t_valordecampo.Focus();
+            if (e.KeyChar == Globales.ENTER) t_valordecampo.Focus();
         }
 
         private void t_valordecampo_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == Convert.ToChar(13)) b_aceptar.Focus();
+            if (e.KeyChar == Globales.ENTER) b_aceptar.Focus();
         }
 
         protected override void Dispose(bool disposing)

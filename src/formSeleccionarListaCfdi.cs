@@ -405,7 +405,7 @@ namespace MiviTra
 
         private void t_clave_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13) t_nombre.Focus();
+            if (e.KeyChar == Globales.ENTER) t_nombre.Focus();
         }
 
         private void t_nombre_KeyPress(object sender, KeyPressEventArgs e)
@@ -419,22 +419,22 @@ namespace MiviTra
 
             if (selectedRows != null)
             {
-                DataRow worow;
+                DataRow m_fila;
                 foreach (DataGridViewRow row in selectedRows)
                 {
-                    worow = m_tbcfdisseleccionados.NewRow();
-                    worow["rfcemisor"] = row.Cells["rfcemisor"].Value.ToString();
-                    worow["rfcreceptor"] = row.Cells["rfcreceptor"].Value.ToString();
-                    worow["folio"] = row.Cells["folio"].Value.ToString();
-                    worow["serie"] = row.Cells["serie"].Value.ToString();
-                    worow["fecha"] = Convert.ToDateTime(row.Cells["fecha"].Value.ToString()).ToString();
-                    worow["total"] = row.Cells["total"].Value.ToString();
-                    worow["moneda"] = row.Cells["moneda"].Value.ToString();
-                    worow["tipocambio"] = row.Cells["tipocambio"].Value.ToString();
-                    worow["uuid"] = row.Cells["uuid"].Value.ToString();
-                    worow["xml"] = row.Cells["xml"].Value.ToString();
-                    worow["tipo"] = row.Cells["tipo"].Value.ToString();
-                    m_tbcfdisseleccionados.Rows.Add(worow);
+                    m_fila = m_tbcfdisseleccionados.NewRow();
+                    m_fila["rfcemisor"] = row.Cells["rfcemisor"].Value.ToString();
+                    m_fila["rfcreceptor"] = row.Cells["rfcreceptor"].Value.ToString();
+                    m_fila["folio"] = row.Cells["folio"].Value.ToString();
+                    m_fila["serie"] = row.Cells["serie"].Value.ToString();
+                    m_fila["fecha"] = Convert.ToDateTime(row.Cells["fecha"].Value.ToString()).ToString();
+                    m_fila["total"] = row.Cells["total"].Value.ToString();
+                    m_fila["moneda"] = row.Cells["moneda"].Value.ToString();
+                    m_fila["tipocambio"] = row.Cells["tipocambio"].Value.ToString();
+                    m_fila["uuid"] = row.Cells["uuid"].Value.ToString();
+                    m_fila["xml"] = row.Cells["xml"].Value.ToString();
+                    m_fila["tipo"] = row.Cells["tipo"].Value.ToString();
+                    m_tbcfdisseleccionados.Rows.Add(m_fila);
                 }
             }
 
@@ -469,7 +469,7 @@ namespace MiviTra
 
         private void t_fecha1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == Globales.ENTER)
             {
                 t_fecha2.Focus();
             }
@@ -477,7 +477,7 @@ namespace MiviTra
 
         private void t_fecha2_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == Globales.ENTER)
             {
                 b_seleccionartodos.Focus();
             }
