@@ -114,7 +114,7 @@ namespace MiviTra
         private void ListaSaldosIniciales()
         {
             //*** se le asigna el DATASET a el GRID CONFIGURADO ***
-            GridSaldosIniciales.DataSource = (DataTable)function.inicia("SELECT cuentas.cuenta,descripcion,naturaleza,saldos.inicial FROM cuentas INNER JOIN saldos ON cuentas.cuenta=saldos.cuenta WHERE anio=" + m_anio.ToString() + " AND mes=" + m_mes.ToString() + " ORDER BY cuentas.cuenta", "saldos");
+            GridSaldosIniciales.DataSource = (DataTable)function.inicia("SELECT cuentas.cuenta,descripcion,naturaleza,saldos.inicial FROM cuentas INNER JOIN saldos ON cuentas.cuenta=saldos.cuenta WHERE anio=" + m_anio + " AND mes=" + m_mes + " ORDER BY cuentas.cuenta", "saldos");
             //*** Deshabilita botones si no existen registros ***
             if (GridSaldosIniciales.Rows.Count == 0)
                 b_Eliminar.Enabled = b_modificar.Enabled = false;
@@ -207,7 +207,7 @@ namespace MiviTra
 
         private void b_imprimir_Click(object sender, EventArgs e)
         {
-            string m_sql = "SELECT cuentas.cuenta,descripcion,naturaleza,saldos.inicial FROM cuentas INNER JOIN saldos ON cuentas.cuenta=saldos.cuenta WHERE anio=" + m_anio.ToString() + " AND mes=" + m_mes.ToString() + " ORDER BY cuentas.cuenta";
+            string m_sql = "SELECT cuentas.cuenta,descripcion,naturaleza,saldos.inicial FROM cuentas INNER JOIN saldos ON cuentas.cuenta=saldos.cuenta WHERE anio=" + m_anio + " AND mes=" + m_mes + " ORDER BY cuentas.cuenta";
             CrearReporte(m_sql);
         }
 

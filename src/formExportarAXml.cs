@@ -46,7 +46,7 @@ namespace MiviTra
             Cursor.Current = Cursors.WaitCursor;
             string m_nombrearchivo = "";
             DataTable m_empresa = (DataTable)MiviTra.function.inicia("SELECT * FROM empresa", "empresa");
-            DataTable m_promedio = (DataTable)MiviTra.function.inicia("SELECT * FROM opciones", "periodo");
+            DataTable m_periodo = (DataTable)MiviTra.function.inicia("SELECT * FROM opciones", "periodo");
 
             if (t_ruta.Text == "")
             {
@@ -61,10 +61,10 @@ namespace MiviTra
                 if (m_empresa != null)
                 {
                     string m_rfcempresa = m_empresa.Rows[0]["rfc"].ToString();
-                    string m_anio = m_promedio.Rows[0]["anio"].ToString();
+                    string m_anio = m_periodo.Rows[0]["anio"].ToString();
                     string m_mes;
-                    if (Convert.ToInt32(m_promedio.Rows[0]["mes"]) < 10) m_mes = "0" + m_promedio.Rows[0]["mes"].ToString();
-                    else m_mes = m_promedio.Rows[0]["mes"].ToString();
+                    if (Convert.ToInt32(m_periodo.Rows[0]["mes"]) < 10) m_mes = "0" + m_periodo.Rows[0]["mes"].ToString();
+                    else m_mes = m_periodo.Rows[0]["mes"].ToString();
 
                     if (m_rfcempresa == "" || m_rfcempresa == "SIN RFC")
                     {
@@ -103,7 +103,7 @@ namespace MiviTra
 
         private void t_ruta_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == Convert.ToChar(13)) b_aceptar.Focus();
+            if (e.KeyChar == Globales.ENTER) b_aceptar.Focus();
         }
 
         protected override void Dispose(bool disposing)

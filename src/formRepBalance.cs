@@ -417,7 +417,7 @@ namespace MiviTra
                 if (Convert.ToInt32(m_mes) == 13)
                 {
                     m_frm.m_parametros[1] = new Microsoft.Reporting.WinForms.ReportParameter("Reporte", "Balance mensual al " + DateTime.Now.Day.ToString() +
-                        " " + function.letras_mes(Convert.ToInt32(DateTime.Today.Month)) + " de " + DateTime.Now.Year.ToString());
+                        " " + function.letras_mes(DateTime.Today.Month) + " de " + DateTime.Now.Year.ToString());
                     m_frm.m_parametros[3] = new Microsoft.Reporting.WinForms.ReportParameter("Mes", Globales.m_mestrece);
                 }
                 else

@@ -135,7 +135,7 @@ namespace MiviTra
 
         private void t_descripcioncuenta_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == Convert.ToChar(13))
+            if (e.KeyChar == Globales.ENTER)
                 t_saldoinicial.Focus();
         }
         
@@ -156,7 +156,7 @@ namespace MiviTra
         
         private void t_saldoinicial_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == Convert.ToChar(13))
+            if (e.KeyChar == Globales.ENTER)
                 b_aceptar.Focus();
         }
 
@@ -226,8 +226,8 @@ namespace MiviTra
             }
             if (CamposValidos() && m_funcion == Globales.m_modificar)
             {
-                tb = (DataTable)function.inicia("SELECT * FROM saldos WHERE cuenta<>'" + EscaparComillas(m_cuenta) + "' AND anio=" + m_anio.ToString() +
-                        " AND mes=" + m_mes.ToString() + " AND cuenta='" + EscaparComillas(t_cuenta.Text) + "'", "saldos");
+                tb = (DataTable)function.inicia("SELECT * FROM saldos WHERE cuenta<>'" + EscaparComillas(m_cuenta) + "' AND anio=" + m_anio +
+                        " AND mes=" + m_mes + " AND cuenta='" + EscaparComillas(t_cuenta.Text) + "'", "saldos");
                 if (tb.Rows.Count != 0)
                     band = true;
                 else
