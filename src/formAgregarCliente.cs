@@ -9,7 +9,7 @@ namespace MiviTra
 
     public class formAgregarCliente : Form
     {
-        private string cs;
+        private string mp_funcion;
         public string m_clave;
         public string m_curp;
         public string m_direccion;
@@ -295,7 +295,7 @@ namespace MiviTra
 
         private void t_curp_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (13 == e.KeyChar)
+            if (Globales.ENTER == e.KeyChar)
             {
                 this.t_direccion.Focus();
             }
@@ -312,7 +312,7 @@ namespace MiviTra
 
         private void t_direccion_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (13 == e.KeyChar)
+            if (Globales.ENTER == e.KeyChar)
             {
                 this.t_localidad.Focus();
             }
@@ -329,7 +329,7 @@ namespace MiviTra
 
         private void t_estado_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (13 == e.KeyChar)
+            if (Globales.ENTER == e.KeyChar)
             {
                 this.b_aceptar.Focus();
             }
@@ -346,7 +346,7 @@ namespace MiviTra
 
         private void t_localidad_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (13 == e.KeyChar)
+            if (Globales.ENTER == e.KeyChar)
             {
                 this.t_estado.Focus();
             }
@@ -363,7 +363,7 @@ namespace MiviTra
 
         private void t_nombre_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (13 == e.KeyChar)
+            if (Globales.ENTER == e.KeyChar)
             {
                 this.t_rfc.Focus();
             }
@@ -380,7 +380,7 @@ namespace MiviTra
 
         private void t_rfc_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (13 == e.KeyChar)
+            if (Globales.ENTER == e.KeyChar)
             {
                 this.t_curp.Focus();
             }
@@ -417,8 +417,8 @@ namespace MiviTra
 
         public string m_funcion
         {
-            get { return  this.cs;}
-            set { this.cs = value; }
+            get { return  this.mp_funcion;}
+            set { this.mp_funcion = value; }
         }
     }
 }

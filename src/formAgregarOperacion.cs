@@ -9,21 +9,21 @@ namespace MiviTra
     {
         public string m_operacion
         {
-            get { return this.cm; }
-            set { this.cm = value; }
+            get { return this.mp_operacion; }
+            set { this.mp_operacion = value; }
         }
 
         public string m_funcion
         {
-            get { return this.cn; }
-            set { this.cn = value; }
+            get { return this.mp_funcion; }
+            set { this.mp_funcion = value; }
         }
 
         public string m_fechaactual;
         public DataTable m_tbnombres;
         public DataTable m_tbtipos;
-        string cm;
-        string cn;
+        string mp_operacion;
+        string mp_funcion;
         public string m_id;
         public string m_clave;
         public string m_tipo;

@@ -32,16 +32,16 @@ namespace MiviTra
         private System.ComponentModel.IContainer components = null;
 
         //Definición de las variables que recibirá el programa el lamar al formulario
-        private string cp;
+        private string mp_funcion;
         public string m_funcion
         {
             get
             {
-                return cp;
+                return mp_funcion;
             }
             set
             {
-                cp = value;
+                mp_funcion = value;
             }
         }
 

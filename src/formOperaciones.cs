@@ -24,17 +24,17 @@ namespace MiviTra
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label1;
 
-        private string cr;
+        private string mp_operacion;
 
         public string m_operacion
         {
             get
             {
-                return this.cr;
+                return this.mp_operacion;
             }
             set
             {
-                this.cr = value;
+                this.mp_operacion = value;
             }
         }
 

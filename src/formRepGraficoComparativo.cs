@@ -62,7 +62,7 @@ namespace MiviTra
             {
                 dr_dato = dt_datos.NewRow();
                 dr_dato["mes"] = (i + 1);
-                dr_dato["nombremes"] = Globales.mp_mesescorto[Convert.ToInt16(i + 1)];
+                dr_dato["nombremes"] = Globales.mp_mesescorto[i + 1];
                 if (dt_dato1.Rows.Count > 0)
                     if ((m_conta1 < dt_dato1.Rows.Count))
                         if ((i + 1) == Convert.ToInt16(dt_dato1.Rows[m_conta1][0]))
@@ -124,13 +124,13 @@ namespace MiviTra
 
         private void t_anio1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (Char)13)
+            if (e.KeyChar == Globales.ENTER)
                 t_anio2.Focus();
         }
 
         private void t_anio2_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (Char)13)
+            if (e.KeyChar == Globales.ENTER)
                 b_aceptar.Focus();
         }
 

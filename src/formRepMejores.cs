@@ -195,28 +195,28 @@ namespace MiviTra
 
         private void t_totalregistros_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13) b_aceptar.Focus();
+            if (e.KeyChar == Globales.ENTER) b_aceptar.Focus();
             else function.SoloEnteros(sender, e);
         }
 
         private void t_mesini_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)t_anioini.Focus();
+            if (e.KeyChar == Globales.ENTER)t_anioini.Focus();
         }
 
         private void t_anioini_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13) t_mesfin.Focus();
+            if (e.KeyChar == Globales.ENTER) t_mesfin.Focus();
         }
 
         private void t_mesfin_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13) t_aniofin.Focus();
+            if (e.KeyChar == Globales.ENTER) t_aniofin.Focus();
         }
 
         private void t_aniofin_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13) t_totalregistros.Focus();
+            if (e.KeyChar == Globales.ENTER) t_totalregistros.Focus();
         }
     }
 }

@@ -54,20 +54,20 @@ namespace MiviTra
             this.LlenaCmbDescripcion(ref this.t_descripcionfin, "descripcion");
             this.t_mesini.Items.Add("TODOS");
             this.t_mesfin.Items.Add("TODOS");
-            for (short i = 1; i <= 12; i = (short) (i + 1))
+            for (short i = 1; i <= 12; i++)
             {
                 this.t_mesini.Items.Add(function.letras_mes(i));
                 this.t_mesfin.Items.Add(function.letras_mes(i));
             }
-            int num2 = 10;
-            int num3 = 0;
+            int m_numaniostabla = 10;
+            int m_aniosini = 0;
             this.t_anioini.Items.Add("TODOS");
             this.t_aniofin.Items.Add("TODOS");
-            while (num3 < num2)
+            while (m_aniosini < m_numaniostabla)
             {
-                this.t_anioini.Items.Add(DateTime.Today.Year - num3);
-                this.t_aniofin.Items.Add(DateTime.Today.Year - num3);
-                num3++;
+                this.t_anioini.Items.Add(DateTime.Today.Year - m_aniosini);
+                this.t_aniofin.Items.Add(DateTime.Today.Year - m_aniosini);
+                m_aniosini++;
             }
             this.t_mesini.SelectedIndex = this.t_mesfin.SelectedIndex = DateTime.Today.Month;
             this.t_anioini.SelectedIndex = this.t_aniofin.SelectedIndex = 1;
@@ -207,21 +207,17 @@ namespace MiviTra
             {
                 return m_subsql;
             }
-            string[] textArray1;
             if (this.t_mesini.Text == "TODOS")
             {
-                textArray1 = new string[] { "SELECT * FROM (", m_subsql, ") WHERE Month(fecha)<=", this.t_mesfin.SelectedIndex.ToString() };
-                str = string.Concat(textArray1);
+                str = string.Concat(new string[] { "SELECT * FROM (", m_subsql, ") WHERE Month(fecha)<=", this.t_mesfin.SelectedIndex.ToString() });
             }
             if (this.t_mesfin.Text == "TODOS")
             {
-                textArray1 = new string[] { "SELECT * FROM (", m_subsql, ") WHERE Month(fecha)>=", this.t_mesini.SelectedIndex.ToString() };
-                str = string.Concat(textArray1);
+                str = string.Concat(new string[] { "SELECT * FROM (", m_subsql, ") WHERE Month(fecha)>=", this.t_mesini.SelectedIndex.ToString() });
             }
             if ((this.t_mesini.Text != "TODOS") && (this.t_mesfin.Text != "TODOS"))
             {
-                textArray1 = new string[] { "SELECT * FROM (", m_subsql, ") WHERE Month(fecha)>=", this.t_mesini.SelectedIndex.ToString(), " AND Month(fecha)<=", this.t_mesfin.SelectedIndex.ToString() };
-                str = string.Concat(textArray1);
+                str = string.Concat(new string[] { "SELECT * FROM (", m_subsql, ") WHERE Month(fecha)>=", this.t_mesini.SelectedIndex.ToString(), " AND Month(fecha)<=", this.t_mesfin.SelectedIndex.ToString() });
             }
             if ((this.t_mesini.Text != "TODOS") && (this.t_mesfin.Text != "TODOS") && (this.t_anioini.Text != "TODOS") && (this.t_aniofin.Text != "TODOS"))
             {
@@ -248,8 +244,7 @@ namespace MiviTra
             }
             if ((this.t_anioini.Text != "TODOS") && (this.t_aniofin.Text != "TODOS"))
             {
-                string[] textArray1 = new string[] { "SELECT * FROM (", m_subsql, ") WHERE Year(fecha)>=", this.t_anioini.Text, " AND Year(fecha)<=", this.t_aniofin.Text };
-                str = string.Concat(textArray1);
+                str = string.Concat(new string[] { "SELECT * FROM (", m_subsql, ") WHERE Year(fecha)>=", this.t_anioini.Text, " AND Year(fecha)<=", this.t_aniofin.Text });
             }
             return str;
         }
