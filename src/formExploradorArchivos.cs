@@ -252,8 +252,7 @@ namespace MiviTra
                 {
                     if (!archivo.Attributes.HasFlag(FileAttributes.Hidden))
                     {
-                        Icon m_icono = SystemIcons.WinLogo;
-                        m_icono = Icon.ExtractAssociatedIcon(archivo.FullName);
+                        Icon m_icono = Icon.ExtractAssociatedIcon(archivo.FullName);
                         if (m_extensiones.Count > 0)
                         {
                             foreach (string m_extension in m_extensiones)

@@ -171,7 +171,7 @@ namespace MiviTra
 
         private void t_referencia_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == Convert.ToChar(Globales.ENTER)) b_buscarxml.Focus();
+            if (e.KeyChar == Globales.ENTER) b_buscarxml.Focus();
         }
 
         private void b_aceptar_Click(object sender, EventArgs e)

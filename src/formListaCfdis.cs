@@ -639,12 +639,12 @@ namespace MiviTra
 
         private void t_clave_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13) t_nombre.Focus();
+            if (e.KeyChar == Globales.ENTER) t_nombre.Focus();
         }
 
         private void t_nombre_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13) b_agregar.Focus();
+            if (e.KeyChar == Globales.ENTER) b_agregar.Focus();
         }
 
         private void t_nombre_SelectedIndexChanged(object sender, EventArgs e)
